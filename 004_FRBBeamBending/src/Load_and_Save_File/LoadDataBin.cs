@@ -1,0 +1,38 @@
+using System.Runtime.Serialization.Formatters.Binary;
+using System.IO;
+
+using FRB_BeamBending.Variables;
+
+namespace FRB_BeamBending.Load_and_Save_File
+{
+    public class LoadDataBin
+    {
+        private VariableGeneral Data = new VariableGeneral();
+
+        public void LoadData(string FilePath)
+        {
+            do
+            {
+                try
+                {
+                    using (FileStream FR_ = new FileStream(FilePath, FileMode.Open))
+                    {
+                        BinaryFormatter FB_ = new BinaryFormatter();
+                        this.Data.Input((VariableGeneral)FB_.Deserialize(FR_));
+                    }
+                }
+                catch (IOException)
+                {
+                }
+                break;
+            } while (true);
+
+            this.LoadData();
+        }
+
+        public void LoadData()
+        {
+            VariableGeneral.GeneralData.Input(this.Data);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.IO;
+
+using FRB_BeamBending.Variables;
+
+namespace FRB_BeamBending.Load_and_Save_File
+{
+    public class SaveDataBin
+    {
+        private VariableGeneral Data = new VariableGeneral();
+
+        public void SaveData(String FilePath)
+        {
+            this.SaveData();
+
+            do
+            {
+                try
+                {
+                    using (FileStream FR_ = new FileStream(FilePath, FileMode.Create))
+                    {
+                        BinaryFormatter FB_ = new BinaryFormatter();
+                        FB_.Serialize(FR_, this.Data);
+                    }
+                }
+                catch (IOException)
+                {
+                }
+                break;
+            } while (true);
+
+        }
+
+        public void SaveData()
+        {
+            this.Data.Input(VariableGeneral.GeneralData);
+        }
+    }
+}
