@@ -56,5 +56,20 @@ namespace FRB_BeamBending.Solutions
             protected set { this._NameCase = value; }
         }
         #endregion
+
+        #region Methods
+        /// <summary>
+        /// Takes over the report of the solution or case that did the work: the builders and the
+        /// array are shared, the flag and the name copied.
+        /// </summary>
+        protected void TakePresent(BaseClass Source)
+        {
+            this.PresentCalculation = Source.PresentCalculation;
+            this.PresentResult = Source.PresentResult;
+            this.PresentWarning = Source.PresentWarning;
+            this.CheckWarning = Source.CheckWarning;
+            this.NameCase = Source.NameCase;
+        }
+        #endregion
     }
 }

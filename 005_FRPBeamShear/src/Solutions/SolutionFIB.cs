@@ -1,7 +1,5 @@
 using System;
 using FRP_BeamShear.Variables;
-using DataReinforcedConcrete.Products;
-using DataReinforcedConcrete.Products.BarReinforcings;
 using System.Linq;
 
 namespace FRP_BeamShear.Solutions
@@ -140,7 +138,7 @@ namespace FRP_BeamShear.Solutions
 
                 // The 10^-3 factor turns the result into a strain. This value is the one printed
                 // under "peeling-off".
-                double Fracture = 0.4 * Math.Pow((Math.Pow(fcd, 0.6666666666666666) / (Efd * pf)), 0.56)*Math.Pow(10, (-3));
+                double Fracture = 0.8 / 1.35 * 0.65 * Math.Pow((Math.Pow(fcd, 0.6666666666666666) / (Efd * pf)), 0.56)*Math.Pow(10, (-3));
 
                 // The 0.0044 cap is the 0.44% limit in the report. If pf is zero, both bond
                 // strains become infinite and efe takes the cap, while Vf still comes out as zero

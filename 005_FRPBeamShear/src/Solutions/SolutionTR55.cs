@@ -1,5 +1,4 @@
 using FRP_BeamShear.Variables;
-using Uitilities;
 
 namespace FRP_BeamShear.Solutions
 {
@@ -89,7 +88,7 @@ namespace FRP_BeamShear.Solutions
                 }
                 else
                 {           // Calculation == !CalMinThickFRP
-                    // Order matters: Step3 needs efu and Efd from Step1 and fcd from Step2, Step4
+                    // Order matters: Step3 needs efu and Efd from Step1, Step4
                     // needs efe from Step3, and Step5 needs Vf from Step4.
                     Step1(true);
                     Step2(true);
@@ -191,12 +190,12 @@ namespace FRP_BeamShear.Solutions
                 double efe1 = efu * (0.5622 * System.Math.Pow(pf * Efd, 2) - 1.2188 * pf * Efd + 0.778);
 
                 // TR55 P.41 (4.70)
-                double efe2 = 0.0042 * (System.Math.Pow(0.835 * fcd, (2d / 3)) * rfcwithsideFRP)
+                double efe2 = 0.0042 * (System.Math.Pow(0.835 * fcu, (2d / 3)) * rfcwithsideFRP)
                               / (System.Math.Pow(n * tf * Efd, 0.58) * dfv);
 
                 // ε_fe is the smallest of ε_fe1 (rupture), ε_fe2 (debonding) and the fixed 0.004
                 // ceiling, so V_f never uses a strain above 0.004. It takes efu and Efd from Step1
-                // and fcd from Step2, so those steps must run first.
+                // and f_cu, the cube strength, from the concrete class, so Step1 must run first.
                 efe = System.Math.Min(System.Math.Min(efe1, efe2), 0.004);
                 #endregion
 
@@ -252,7 +251,7 @@ namespace FRP_BeamShear.Solutions
                         PresentCalculation.AppendFormat("\t \t      \t    \t= {0}\n", rfcwithsideFRP.ToString("f0"));
                     }
                     PresentCalculation.AppendFormat("⇒\tε_fe2\t= 0.0042 x [(0.835 x {0})^(2⁄3) x {1}] / [({5} x {3} x {2})^0.58 x {4}]\n",
-                                                       fcd.ToString("f0"), rfcwithsideFRP.ToString("f0"),
+                                                       fcu.ToString("f0"), rfcwithsideFRP.ToString("f0"),
                                                        Efd.ToString("f0"), tf, dfv.ToString("f0"), n);
                     PresentCalculation.AppendFormat("  \t     \t= {0}\n", efe2.ToString("f4"));
 
