@@ -17,7 +17,7 @@ namespace FRB_BeamBending
         public frmPropertiesConcrete()
         {
             InitializeComponent();
-            dgClassConcrete.ItemsSource = ((DataReinforcedConcrete.DataMaterials.DataBase)DataReinforcedConcrete.DataMaterials.Concrete).listData;
+            dgClassConcrete.ItemsSource = DataReinforcedConcrete.DataMaterials.Concrete.listData;
             // Reselects the stored class; a negative index leaves no row selected.
             dgClassConcrete.SelectedIndex = BeamInput.IndexClassConcrete;
         }

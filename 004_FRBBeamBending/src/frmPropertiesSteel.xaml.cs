@@ -17,7 +17,7 @@ namespace FRB_BeamBending
         public frmPropertiesSteel()
         {
             InitializeComponent();
-            dgClassSteel.ItemsSource = ((DataReinforcedConcrete.DataMaterials.DataBase)DataReinforcedConcrete.DataMaterials.Steel).listData;
+            dgClassSteel.ItemsSource = DataReinforcedConcrete.DataMaterials.Steel.listData;
             // Reselects the stored class; a negative index leaves no row selected.
             dgClassSteel.SelectedIndex = BeamInput.Steel.IndexClass;
         }

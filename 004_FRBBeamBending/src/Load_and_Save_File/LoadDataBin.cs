@@ -23,6 +23,8 @@ namespace FRB_BeamBending.Load_and_Save_File
                 }
                 catch (IOException)
                 {
+                    // A file that cannot be read leaves the project as it is.
+                    return;
                 }
                 break;
             } while (true);

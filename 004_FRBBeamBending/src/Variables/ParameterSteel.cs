@@ -143,6 +143,9 @@ namespace FRB_BeamBending.Variables
             set
             {
                 this._cnom = value;
+                // A cover change moves d, as a spacing change does.
+                if (this.As != 0)
+                    this.d = this.cnom + this.Dstirrup + this.yo;
                 this.OnPropertyChanged("cnom");
             }
         }
