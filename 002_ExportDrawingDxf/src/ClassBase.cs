@@ -1,6 +1,4 @@
 using netDxf;
-using netDxf.Tables;
-using netDxf.Entities;
 using System.ComponentModel;
 
 namespace ExportDrawingDxf

@@ -1,12 +1,8 @@
 using System.Windows;
-using netDxf;
-using netDxf.Entities;
-using netDxf.Blocks;
+using Point = netDxf.Entities.Point;
 using Microsoft.Win32;
 using System.Diagnostics;
 using System.IO;
-using netDxf.Tables;
-using netDxf.Units;
 
 namespace ExportDrawingDxf
 {
@@ -48,13 +44,13 @@ namespace ExportDrawingDxf
                         dxfDocument.Save(saveFileDialog.FileName);
                         // Opens the saved file with whatever program the system associates with
                         // its extension.
-                        Process.Start(saveFileDialog.FileName);
+                        Process.Start(new ProcessStartInfo(saveFileDialog.FileName) { UseShellExecute = true });
                     }
                 }
                 else
                 {
                     dxfDocument.Save(saveFileDialog.FileName);
-                    Process.Start(saveFileDialog.FileName);
+                    Process.Start(new ProcessStartInfo(saveFileDialog.FileName) { UseShellExecute = true });
                 }
 
             }

@@ -14,7 +14,7 @@ namespace ExportDrawingDxf.DrawingProperties
         {
             // The pattern file is read from a Supports folder beside the executing assembly; if it
             // is missing or lacks ANSI37, construction fails.
-            FRPLaminate = HatchPattern.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Supports\", "default.pat"), "ANSI37");
+            FRPLaminate = HatchPattern.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Supports", "default.pat"), "ANSI37");
             FRPLaminate.Type = HatchType.Predefined;
             FRPLaminate.Scale = 0.1;
         }

@@ -1,11 +1,6 @@
 using System;
 using netDxf;
-using netDxf.Header;
-using netDxf.Blocks;
 using netDxf.Entities;
-using netDxf.Tables;
-using netDxf.Units;
-using netDxf.Collections;
 
 using FRB_BeamBending.Variables;
 using FRB_BeamBending.Solutions;

@@ -4,12 +4,7 @@ using System.Diagnostics;
 using System.Windows;
 
 using netDxf;
-using netDxf.Header;
-using netDxf.Blocks;
-using netDxf.Entities;
-using netDxf.Tables;
-using netDxf.Units;
-using netDxf.Collections;
+using Point = netDxf.Entities.Point;
 using FRB_BeamBending.Solutions;
 
 namespace FRB_BeamBending.ExportDrawing

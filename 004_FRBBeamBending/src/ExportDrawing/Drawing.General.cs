@@ -3,12 +3,8 @@ using System.IO;
 using System.Reflection;
 
 using netDxf;
-using netDxf.Header;
-using netDxf.Blocks;
 using netDxf.Entities;
 using netDxf.Tables;
-using netDxf.Units;
-using netDxf.Collections;
 
 namespace FRB_BeamBending.ExportDrawing
 {

@@ -1,10 +1,6 @@
 using netDxf;
-using netDxf.Blocks;
-using netDxf.Collections;
 using netDxf.Entities;
-using netDxf.Header;
 using netDxf.Tables;
-using netDxf.Units;
 
 namespace FRB_BeamBending.ExportDrawing
 {

@@ -1,9 +1,4 @@
 using netDxf;
-using netDxf.Collections;
-using netDxf.Tables;
-using netDxf.Objects;
-using netDxf.Header;
-using netDxf.Entities;
 using System.Drawing;
 using ExportDrawingDxf.LayerDrawing;
 using ExportDrawingDxf.LinetypeDrawing;

@@ -1,8 +1,5 @@
 using netDxf;
 using netDxf.Entities;
-using netDxf.Collections;
-using netDxf.Tables;
-using netDxf.Objects;
 using ExportDrawingDxf.DrawingClassBase;
 using FRP_BeamShear.Solutions;
 using FRP_BeamShear.ExportDrawing.Members;

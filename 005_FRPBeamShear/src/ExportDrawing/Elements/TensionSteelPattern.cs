@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using netDxf;
 using netDxf.Entities;
-using netDxf.Collections;
-using netDxf.Tables;
-using netDxf.Objects;
 using ExportDrawingDxf.DrawingClassBase;
 using ExportDrawingDxf;
 
