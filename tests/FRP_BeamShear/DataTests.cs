@@ -21,7 +21,7 @@ namespace Tests.FRP_BeamShear
             MaterialConcrete c = Beam.Concrete;
             Assert.Equal(new object[] { 4, "C30/37", 30.0, 37.0, 1.5, 45.0 },
                 new object[] { Beam.IndexClassConcrete, c.Class, c.fck, c.fckcube, c.FactorPartial, c.Delta });
-            MaterialFRP f = Beam.FRP.Material;
+            var f = Beam.FRP.Material;
             Assert.Equal(new object[] { 2, 300.0, 0.43, true, 1.25 },
                 new object[] { Beam.FRP.IndexType, f.Ef, f.efu, f.CheckStatus, f.FactorPartial });
         }

@@ -1,6 +1,7 @@
 using System;
 using DataReinforcedConcrete;
 using DataReinforcedConcrete.DataMaterials;
+using MaterialFRP = FRB_BeamBending.Variables.MaterialFRP;
 
 namespace FRP_BeamShear.Variables
 {
