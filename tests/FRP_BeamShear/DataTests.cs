@@ -64,7 +64,8 @@ namespace Tests.FRP_BeamShear
             Data.VariableBeam.FRP.Parameter.FRPTypeStrengthened = ParameterFRP.ListFRPTypeStrengthened[0];
             Assert.True(Data.CheckParameterNull());
 
-            Data.VariableBeam.Concrete.Delta = 0;
+            // A length too short for one strip lays none.
+            Data.VariableBeam.FRP.Parameter.l = 0.05;
             Assert.False(Data.CheckParameterNull());
         }
     }

@@ -34,9 +34,10 @@ namespace FRP_BeamShear.Variables
         }
 
         /// <summary>
-        /// True when every input the solvers cannot do without is given: the design standard, the
-        /// section, the concrete and its factor, the crack angle, the FRP material and its factor,
-        /// the laminate and its layout, and the required shear.
+        /// True when every input the solvers and the drawing cannot do without is given: the design
+        /// standard, the section, the concrete and its factor, the crack angle, the FRP material and
+        /// its factor, the laminate and its layout (a length that holds a strip at least), and the
+        /// required shear.
         /// </summary>
         public bool CheckParameterNull()
         {
@@ -46,7 +47,7 @@ namespace FRP_BeamShear.Variables
                 Beam.Concrete.Class == null || Beam.Concrete.FactorPartial <= 0 || Beam.Concrete.Delta <= 0 ||
                 !Beam.FRP.Material.CheckStatus || Beam.FRP.Material.FactorPartial <= 0 ||
                 FRP.FRPConfiguration == null || FRP.FRPTypeStrengthened == null || FRP.tf <= 0 || FRP.nfl <= 0 ||
-                FRP.wf <= 0 || FRP.sf <= 0 || FRP.dfv <= 0 || FRP.Alpha <= 0 ||
+                FRP.wf <= 0 || FRP.sf <= 0 || FRP.dfv <= 0 || FRP.Alpha <= 0 || FRP.nf <= 0 ||
                 this.VariableStrength.Vrd <= 0)
                 return false;
             return true;
