@@ -1,5 +1,5 @@
 using FRB_BeamBending.Variables;
-using FRP_Beam.VariablesConstant;
+using static FRP_Beam.VariablesConstant;
 namespace FRB_BeamBending.Solutions
 {
     /// <summary>

@@ -1,16 +1,4 @@
 using System;
-using iTextSharp.text;
-using iTextSharp.text.pdf;
-using iTextSharp.tool.xml;
-using iTextSharp.tool.xml.html;
-using iTextSharp.tool.xml.parser;
-using iTextSharp.tool.xml.pipeline.css;
-using iTextSharp.tool.xml.pipeline.end;
-using iTextSharp.tool.xml.pipeline.html;
-using Shapes = netDxf.Entities;
-using FRB_BeamBending.ACI440;
-using FRB_BeamBending.EN1990_1_1;
-using Utilities;
 using DataReinforcedConcrete;
 
 namespace FRB_BeamBending.Solutions

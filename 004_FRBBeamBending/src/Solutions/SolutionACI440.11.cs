@@ -1,10 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows;
-using netDxf;
-using netDxf.Entities;
-using netDxf.Header;
-using netDxf.Tables;
 
 namespace FRB_BeamBending.Solutions
 {

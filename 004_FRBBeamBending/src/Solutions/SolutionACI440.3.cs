@@ -3,12 +3,12 @@ using System;
 
 namespace FRB_BeamBending.Solutions
 {
-    public class SolutionACI440: BaseSolution
+    public partial class SolutionACI440: BaseSolution
     {
         /// <summary>
         /// Tính nội bộ
         /// </summary>
-        private class CaseDoublyReinforced: BaseCaseCalculationACI440
+        private partial class CaseDoublyReinforced: BaseCaseCalculationACI440
         {
             /// <summary>
             /// Bước 9: Kiểm tra uốn phá hoại vật liệu FRP

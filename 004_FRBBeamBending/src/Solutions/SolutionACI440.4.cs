@@ -1,18 +1,16 @@
 using System;
 using System.Linq;
-using FRB_BeamBending.Building;
-using FRB_BeamBending.Parameter;
 
 namespace FRB_BeamBending.Solutions
 {
-    public class SolutionACI440 : BaseSolution
+    public partial class SolutionACI440 : BaseSolution
     {
         /// <summary>
         /// Flexural check for a section with both tension and compression steel plus bonded FRP.
         /// The step methods share state held in fields (c, efe, fsd, kd, fss), so the order they
         /// are called in matters.
         /// </summary>
-        private class CaseDoublyReinforced : BaseCaseCalculationACI440
+        private partial class CaseDoublyReinforced : BaseCaseCalculationACI440
         {
             /// <summary>
             /// Crushing of concrete

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using DataReinforcedConcrete.Inputs;
 
     namespace FRB_BeamBending.Solutions
     {

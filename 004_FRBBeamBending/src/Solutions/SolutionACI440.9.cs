@@ -1,5 +1,4 @@
 using DataReinforcedConcrete;
-using DataReinforcedConcrete.Models;
 using FRP_Beam;
 using System;
 using System.Collections.Generic;

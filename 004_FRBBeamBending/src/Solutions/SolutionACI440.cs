@@ -6,6 +6,11 @@ namespace FRB_BeamBending.Solutions
 {
     public partial class SolutionACI440 : BaseSolution
     {
+        /// <summary>
+        /// Markers the calculation detail reads, as the other files write them: bold heading (then a new line), green text
+        /// </summary>
+        private const string SKey = "\bb\n";
+        private const string SKeyColor = "\bg";
         public SolutionACI440(VariableGeneral DataGeneral, bool CalMinThickFRP = false)
             : base(DataGeneral, CalMinThickFRP)
         {

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows;
-using FRP_Beam.Solutions;
 using Uitilities;
-using Uitilities.Load;
 
 namespace FRB_BeamBending.Solutions
 {

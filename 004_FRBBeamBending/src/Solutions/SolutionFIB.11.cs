@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Resources;
 
-using netDxf;
 
 namespace FRB_BeamBending.Solutions
 {

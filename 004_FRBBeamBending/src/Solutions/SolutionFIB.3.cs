@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using FRB_BeamBending.Data;
 
 namespace FRB_BeamBending.Solutions
 {

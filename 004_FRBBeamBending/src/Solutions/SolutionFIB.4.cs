@@ -1,9 +1,4 @@
-using FRB_BeamBending.Codes.BeamBending.Classifications;
-using FRB_BeamBending.Codes.BeamBending.Solutions;
-using DataReinforcedConcrete.Materials;
 using System;
-using Utilities;
-using DataReinforcedConcrete.CrossSections;
 
 namespace FRB_BeamBending.Solutions 
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Media;
-using iTextSharp.text;
-using netDxf;
 using DataReinforcedConcrete;
 using Uitilities;
-using FRP_Beam.Data;
 
 namespace FRB_BeamBending.Solutions
 {

@@ -1,6 +1,5 @@
 using System;
 using FRB_BeamBending;
-using FRB_BeamBending.CreateReport;
 using FRB_BeamBending.Variables;
 using System.Linq;
 

@@ -1,8 +1,5 @@
-using netDxf.Blocks;
 using System;
 using System.Linq;
-using UniMathNet.LinearAlgebra;
-using UniSharing.SharingDataBase;
 
 namespace FRB_BeamBending.Solutions
 {

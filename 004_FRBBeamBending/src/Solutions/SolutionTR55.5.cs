@@ -1,4 +1,3 @@
-using DataReinforcedConcrete.Basic;
 using System;
 using System.Linq;
 

@@ -4,9 +4,6 @@ using System.Windows;
 using System.Windows.Media.Media3D;
 using DataReinforcedConcrete;
 using FRP_Beam;
-using FRP_Beam.Presenters;
-using Section.Base;
-using Section.Part;
 
 namespace FRB_BeamBending.Solutions
 {
