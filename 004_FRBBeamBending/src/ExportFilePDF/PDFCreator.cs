@@ -1,6 +1,6 @@
 using FRB_BeamBending.Solutions;
 using FRB_BeamBending.Variables;
-using FRP_Beam.VariablesConstant;
+using static FRP_Beam.VariablesConstant;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
@@ -173,9 +173,9 @@ namespace FRB_BeamBending.ExportFilePDF
                 base.OnEndPage(writer, document);
 
                 //Font NormalFront 8
-                Font normalFont = new Font(Font.FontFamily.HELVETICA, 8, Font.NORMAL, BaseColor.BLACK);
+                Font normalFont = new Font(Font.HELVETICA, 8, Font.NORMAL, BaseColor.Black);
                 //Font BoldFont 8
-                Font fontBold = new Font(Font.FontFamily.HELVETICA, 8, Font.BOLD, BaseColor.BLACK);
+                Font fontBold = new Font(Font.HELVETICA, 8, Font.BOLD, BaseColor.Black);
 
 
                 #region Head Page
@@ -202,7 +202,7 @@ namespace FRB_BeamBending.ExportFilePDF
                     // every later label into a different column.
                     if (i == 0) pdfHeadCell[i].Colspan = 6;
                     pdfHeadCell[i].Border = PdfPCell.BOTTOM_BORDER | PdfPCell.RIGHT_BORDER | PdfPCell.LEFT_BORDER | PdfPCell.TOP_BORDER;
-                    pdfHeadCell[i].BorderColor = BaseColor.BLACK;
+                    pdfHeadCell[i].BorderColor = BaseColor.Black;
                     pdfHeadCell[i].VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
 
                     if (i == 0) pdfHeadCell[i].HorizontalAlignment = PdfPCell.ALIGN_CENTER;
@@ -214,7 +214,7 @@ namespace FRB_BeamBending.ExportFilePDF
                         string word = "INFORMATION OF PROJECT";
                         Phrase phrase = new Phrase(word, fontBold);
                         pdfHeadCell[i].Phrase = phrase;
-                        pdfHeadCell[i].BackgroundColor = BaseColor.LIGHT_GRAY;
+                        pdfHeadCell[i].BackgroundColor = BaseColor.LightGray;
                         // Fixed heights apply only to some cells. Each row takes its height from
                         // its tallest cell, so long project or company text in a value cell still
                         // grows the row.
@@ -225,7 +225,7 @@ namespace FRB_BeamBending.ExportFilePDF
                         string word = "PROJECT";
                         Phrase phrase = new Phrase(word, fontBold);
                         pdfHeadCell[i].Phrase = phrase;
-                        pdfHeadCell[i].BackgroundColor = BaseColor.LIGHT_GRAY;
+                        pdfHeadCell[i].BackgroundColor = BaseColor.LightGray;
                         pdfHeadCell[i].FixedHeight = 14;
                     }
                     else if (i == 2)
@@ -242,7 +242,7 @@ namespace FRB_BeamBending.ExportFilePDF
                         string word = "EDITOR";
                         Phrase phrase = new Phrase(word, fontBold);
                         pdfHeadCell[i].Phrase = phrase;
-                        pdfHeadCell[i].BackgroundColor = BaseColor.LIGHT_GRAY;
+                        pdfHeadCell[i].BackgroundColor = BaseColor.LightGray;
                     }
                     else if (i == 4)
                     {
@@ -256,7 +256,7 @@ namespace FRB_BeamBending.ExportFilePDF
                         string word = "REMARK";
                         Phrase phrase = new Phrase(word, fontBold);
                         pdfHeadCell[i].Phrase = phrase;
-                        pdfHeadCell[i].BackgroundColor = BaseColor.LIGHT_GRAY;
+                        pdfHeadCell[i].BackgroundColor = BaseColor.LightGray;
                     }
                     else if (i == 6)
                     {
@@ -271,7 +271,7 @@ namespace FRB_BeamBending.ExportFilePDF
                         string word = "COMPANY";
                         Phrase phrase = new Phrase(word, fontBold);
                         pdfHeadCell[i].Phrase = phrase;
-                        pdfHeadCell[i].BackgroundColor = BaseColor.LIGHT_GRAY;
+                        pdfHeadCell[i].BackgroundColor = BaseColor.LightGray;
                         pdfHeadCell[i].FixedHeight = 14;
                     }
                     else if (i == 8)
@@ -286,7 +286,7 @@ namespace FRB_BeamBending.ExportFilePDF
                         string word = "MEMBER";
                         Phrase phrase = new Phrase(word, fontBold);
                         pdfHeadCell[i].Phrase = phrase;
-                        pdfHeadCell[i].BackgroundColor = BaseColor.LIGHT_GRAY;
+                        pdfHeadCell[i].BackgroundColor = BaseColor.LightGray;
                     }
                     else if (i == 10)
                     {
@@ -300,7 +300,7 @@ namespace FRB_BeamBending.ExportFilePDF
                         string word = "DATE";
                         Phrase phrase = new Phrase(word, fontBold);
                         pdfHeadCell[i].Phrase = phrase;
-                        pdfHeadCell[i].BackgroundColor = BaseColor.LIGHT_GRAY;
+                        pdfHeadCell[i].BackgroundColor = BaseColor.LightGray;
                     }
                     else
                     {
@@ -319,8 +319,8 @@ namespace FRB_BeamBending.ExportFilePDF
                 // table's measured height, so it follows the table if rows grow.
                 cb.MoveTo(document.LeftMargin, document.PageSize.Height - tableHead.TotalHeight - 20 - 10);
                 cb.LineTo(document.PageSize.Width - document.RightMargin, document.PageSize.Height - tableHead.TotalHeight - 20 - 10);
-                cb.SetColorStroke(BaseColor.RED);
-                cb.SetLineWidth(1.5);
+                cb.SetColorStroke(BaseColor.Red);
+                cb.SetLineWidth(1.5f);
                 cb.Stroke();
                 #endregion
 
@@ -364,7 +364,7 @@ namespace FRB_BeamBending.ExportFilePDF
                     else if (i == 1)
                     {
                         string word = "ObviTra System Sdn Bhd";
-                        Font fontNormal = new Font(Font.FontFamily.HELVETICA, 10, Font.BOLD, BaseColor.RED);
+                        Font fontNormal = new Font(Font.HELVETICA, 10, Font.BOLD, BaseColor.Red);
                         Phrase phrase = new Phrase(word, fontNormal);
                         pdfFootCell[i].Phrase = phrase;
                         pdfFootCell[i].FixedHeight = 18;
@@ -402,7 +402,7 @@ namespace FRB_BeamBending.ExportFilePDF
                     else if (i == 8)
                     {
                         string word = "www.obvitra.example";
-                        Font fontColor = new Font(Font.FontFamily.HELVETICA, 8, Font.UNDERLINE, BaseColor.BLUE);
+                        Font fontColor = new Font(Font.HELVETICA, 8, Font.UNDERLINE, BaseColor.Blue);
                         Phrase phrase = new Phrase(word, fontColor);
                         pdfFootCell[i].Phrase = phrase;
                     }
@@ -427,7 +427,7 @@ namespace FRB_BeamBending.ExportFilePDF
                     else if (i == 14)
                     {
                         string word = "info@obvitra.example";
-                        Font fontColor = new Font(Font.FontFamily.HELVETICA, 8, Font.UNDERLINE, BaseColor.BLUE);
+                        Font fontColor = new Font(Font.HELVETICA, 8, Font.UNDERLINE, BaseColor.Blue);
                         Phrase phrase = new Phrase(word, fontColor);
                         pdfFootCell[i].Phrase = phrase;
                     }
@@ -466,8 +466,8 @@ namespace FRB_BeamBending.ExportFilePDF
                 // the image, and lies 3 points below the footer table's top edge.
                 cb.MoveTo(tableFoot.AbsoluteWidths[0] + document.LeftMargin + 2, document.PageSize.GetBottom(tableFoot.TotalHeight + 17));
                 cb.LineTo(document.PageSize.Width - document.RightMargin, document.PageSize.GetBottom(tableFoot.TotalHeight + 17));
-                cb.SetColorStroke(BaseColor.RED);
-                cb.SetLineWidth(1.5);
+                cb.SetColorStroke(BaseColor.Red);
+                cb.SetLineWidth(1.5f);
                 cb.Stroke();
                 #endregion
             }
@@ -1061,8 +1061,8 @@ namespace FRB_BeamBending.ExportFilePDF
         /// </summary>
         ArrayList arrListParaIV(Font fontNormal, Font fontBold)
         {
-            Font fontGreenD = new Font(fontNormal.BaseFont, fontNormal.Size, fontNormal.Style, BaseColor.GREEN.Darker());
-            Font fontRedD = new Font(fontNormal.BaseFont, fontNormal.Size, fontNormal.Style, BaseColor.RED.Darker());
+            Font fontGreenD = new Font(fontNormal.BaseFont, fontNormal.Size, fontNormal.Style, BaseColor.Green.Darker());
+            Font fontRedD = new Font(fontNormal.BaseFont, fontNormal.Size, fontNormal.Style, BaseColor.Red.Darker());
 
             ArrayList arrListPara = new ArrayList();
 
