@@ -473,8 +473,9 @@ namespace FRB_BeamBending.ExportFilePDF
             }
 
             /// <summary>
-            /// At close, writer.PageNumber equals the number of pages written. It is rendered into
-            /// the footer template, which updates every page where that template was added.
+            /// At close, writer.PageNumber is one past the number of pages written, so the total is
+            /// PageNumber - 1. It is rendered into the footer template, which updates every page
+            /// where that template was added.
             /// </summary>
             public override void OnCloseDocument(PdfWriter writer, Document document)
             {
@@ -483,13 +484,13 @@ namespace FRB_BeamBending.ExportFilePDF
                 headerTemplate.BeginText();
                 headerTemplate.SetFontAndSize(bf, 8);
                 headerTemplate.SetTextMatrix(0, 0);
-                headerTemplate.ShowText((writer.PageNumber).ToString());
+                headerTemplate.ShowText((writer.PageNumber - 1).ToString());
                 headerTemplate.EndText();
 
                 footerTemplate.BeginText();
                 footerTemplate.SetFontAndSize(bf, 8);
                 footerTemplate.SetTextMatrix(0, 0);
-                footerTemplate.ShowText((writer.PageNumber).ToString());
+                footerTemplate.ShowText((writer.PageNumber - 1).ToString());
                 footerTemplate.EndText();
 
             }
