@@ -48,4 +48,26 @@ namespace FRB_BeamBending
         }
     }
 
+    /// <summary>
+    /// Shows a value in the unit its box's label states while the data keeps the unit its readers
+    /// use: the box shows the value times the parameter (1000 for m in mm, GPa in MPa), and what
+    /// is typed is divided by it. An emptied box leaves the value as it was.
+    /// </summary>
+    public class UnitConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            // Rounded, so 1.009 m shows as 1009 and not 1008.9999999999999.
+            double shown = Math.Round(System.Convert.ToDouble(value) * System.Convert.ToDouble(parameter, System.Globalization.CultureInfo.InvariantCulture), 9);
+            return System.Convert.ChangeType(shown, Nullable.GetUnderlyingType(targetType) ?? targetType);
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            if (value == null)
+                return Binding.DoNothing;
+            return System.Convert.ToDouble(value) / System.Convert.ToDouble(parameter, System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
 }

@@ -9,8 +9,6 @@ using System.Windows.Controls;
 using Uitilities;
 using FRB_BeamBending.Variables;
 using FRB_BeamBending.ExportFileWord;
-using FRP_Beam.VariablesConstant;
-using FRB_BeamBending.Calculation;
 using FRB_BeamBending.Solutions;
 using DataReinforcedConcrete;
 using FRB_BeamBending.Load_and_Save_File;
@@ -56,6 +54,14 @@ namespace FRB_BeamBending
             cmbDesignCode.ItemsSource = FRP_Beam.VariablesConstant.DesignStandard.Standard.list;
 
             cmbDiameterStirrup.ItemsSource = SteelDiameter.Data.list;
+            cmbDiameterAs11.ItemsSource = SteelDiameter.Data.list;
+            cmbDiameterAs12.ItemsSource = SteelDiameter.Data.list;
+            cmbDiameterAs13.ItemsSource = SteelDiameter.Data.list;
+            cmbDiameterAs14.ItemsSource = SteelDiameter.Data.list;
+            cmbDiameterAs21.ItemsSource = SteelDiameter.Data.list;
+            cmbDiameterAs22.ItemsSource = SteelDiameter.Data.list;
+            cmbDiameterAs23.ItemsSource = SteelDiameter.Data.list;
+            cmbDiameterAs24.ItemsSource = SteelDiameter.Data.list;
 
             cmbDesignCode.DataContext = VariableGeneral.GeneralData;
 
@@ -173,6 +179,11 @@ namespace FRB_BeamBending
         private void txtConcreteCover_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
             UtilitiesForm.PreviewTextInputIntegerUpDown(sender, e, txtConcreteCover);
+        }
+
+        private void txtSpacingBetBars_PreviewTextInput(object sender, TextCompositionEventArgs e)
+        {
+            UtilitiesForm.PreviewTextInputIntegerUpDown(sender, e, txtSpacingBetBars);
         }
 
         private void txtNumberAs11_PreviewTextInput(object sender, TextCompositionEventArgs e)
@@ -659,7 +670,7 @@ namespace FRB_BeamBending
         /// </summary>
         private void menuNew_Click(object sender, RoutedEventArgs e)
         {
-            string MyApplication = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            string MyApplication = Environment.ProcessPath;
             System.Diagnostics.Process.Start(MyApplication);
         }
 

@@ -1,6 +1,5 @@
 using DataReinforcedConcrete;
 using DataReinforcedConcrete.DataMaterials;
-using FRB_BeamBending.DataConcreteBeam;
 using FRB_BeamBending.Variables;
 using System.Windows;
 using System.Windows.Controls;

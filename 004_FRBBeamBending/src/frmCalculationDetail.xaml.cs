@@ -13,7 +13,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Uitilities;
 using Microsoft.Office.Interop;
-using DataReinforcedConcrete.ConcreteCrushing;
 using Whardf = Microsoft.Office.Interop.Word.WdHeaderFooterIndex;
 using Wfield = Microsoft.Office.Interop.Word.WdFieldType;
 using Myword= Microsoft.Office.Interop.Word;
@@ -145,7 +144,7 @@ namespace FRB_BeamBending
                 document = null;
                 File.Delete(fileName);
                 // Opens the result in the program associated with .pdf or .docx.
-                Process.Start(fileNameOut);
+                Process.Start(new ProcessStartInfo(fileNameOut) { UseShellExecute = true });
             }
         }
 

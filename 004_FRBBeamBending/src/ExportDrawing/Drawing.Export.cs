@@ -112,13 +112,13 @@ namespace FRB_BeamBending.ExportDrawing
                         dxfDocument.Save(dlgSelect.FileName);
                         // Opens the saved file in whatever program the shell links to the .dxf
                         // extension.
-                        Process.Start(dlgSelect.FileName);
+                        Process.Start(new ProcessStartInfo(dlgSelect.FileName) { UseShellExecute = true });
                     }
                 }
                 else
                 {
                     dxfDocument.Save(dlgSelect.FileName);
-                    Process.Start(dlgSelect.FileName);
+                    Process.Start(new ProcessStartInfo(dlgSelect.FileName) { UseShellExecute = true });
                 }
             }
         }

@@ -62,7 +62,7 @@ namespace FRB_BeamBending.ExportFileWord
                     printWord.app.Quit(Word.WdSaveOptions.wdDoNotSaveChanges);
                     // Opens the saved file with whatever program the system associates with its
                     // extension.
-                    Process.Start(dlg.FileName);
+                    Process.Start(new ProcessStartInfo(dlg.FileName) { UseShellExecute = true });
                 }
             }
             else
@@ -76,7 +76,7 @@ namespace FRB_BeamBending.ExportFileWord
                     ExportContent();
                     printWord.doc.SaveAs2(dlg.FileName, Word.WdSaveFormat.wdFormatPDF);
                     printWord.app.Quit(Word.WdSaveOptions.wdDoNotSaveChanges);
-                    Process.Start(dlg.FileName);
+                    Process.Start(new ProcessStartInfo(dlg.FileName) { UseShellExecute = true });
                 }
             }
         }
