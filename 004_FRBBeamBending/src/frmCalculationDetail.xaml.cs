@@ -13,7 +13,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Uitilities;
 using Microsoft.Office.Interop;
-using DataReinforcedConcrete.ConcreteCrushing;
 using Whardf = Microsoft.Office.Interop.Word.WdHeaderFooterIndex;
 using Wfield = Microsoft.Office.Interop.Word.WdFieldType;
 using Myword= Microsoft.Office.Interop.Word;
@@ -40,8 +39,8 @@ namespace FRB_BeamBending
         }
 
         /// <summary>
-        /// Any choice other than Word, which from the export dialog means Pdf, passes true to
-        /// ExportWord.
+        /// Any choice other than Word, which from the export dialog means Pdf, goes to
+        /// PDFCreator.
         /// </summary>
         private void btnReport_Click(object sender, RoutedEventArgs e)
         {
@@ -57,7 +56,7 @@ namespace FRB_BeamBending
                 }
                 else
                 {
-                    ExportWord exportWord = new ExportWord(true);
+                    new ExportFilePDF.PDFCreator().CreatePDF();
                 }
             }
         }
@@ -145,7 +144,7 @@ namespace FRB_BeamBending
                 document = null;
                 File.Delete(fileName);
                 // Opens the result in the program associated with .pdf or .docx.
-                Process.Start(fileNameOut);
+                Process.Start(new ProcessStartInfo(fileNameOut) { UseShellExecute = true });
             }
         }
 
