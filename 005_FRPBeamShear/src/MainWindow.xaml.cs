@@ -18,6 +18,7 @@ using FRP_BeamShear.Variables;
 using FRP_BeamShear.ExportFileWord;
 using FRP_BeamShear.ExportDrawing;
 using FRP_BeamShear.Graphic2D;
+using frmExport = FRB_BeamBending.frmExport;
 
 namespace FRP_BeamShear
 {
@@ -55,6 +56,8 @@ namespace FRP_BeamShear
             #region ASSIGNMENT VARIABLES FOR INITIALIZATION
 
             cmbDesignCode.ItemsSource = FRP_Beam.VariablesConstant.DesignStandard.Standard.list;
+            cmbFRPTypeStrengthened.ItemsSource = ParameterFRP.ListFRPTypeStrengthened;
+            cmbFRPConfiguration.ItemsSource = ParameterFRP.ListFRPConfiguration;
             gridInformation.DataContext = InforData;
             spInput.DataContext = VariableData;
 
@@ -310,9 +313,9 @@ namespace FRP_BeamShear
         private void menuNew_Click(object sender, RoutedEventArgs e)
         {
             // Close raises Window_Closing, so the save prompt runs first. A new process is then
-            // started from this assembly, and it begins with fresh shared data.
+            // started from the program's executable, and it begins with fresh shared data.
             Close();
-            string applicationPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
+            string applicationPath = Environment.ProcessPath;
             System.Diagnostics.Process.Start(applicationPath);
         }
         private void menuOpen_Click(object sender, RoutedEventArgs e)

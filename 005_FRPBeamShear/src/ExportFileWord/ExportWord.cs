@@ -64,7 +64,7 @@ namespace FRP_BeamShear.ExportFileWord
                     // the hidden instance without a prompt. Skipping this leaves a hidden Word
                     // process behind.
                     printWord.app.Quit(WdSaveOptions.wdDoNotSaveChanges);
-                    Process.Start(dlg.FileName);
+                    Process.Start(new ProcessStartInfo(dlg.FileName) { UseShellExecute = true });
                 }
             }
             else
@@ -79,7 +79,7 @@ namespace FRP_BeamShear.ExportFileWord
                     ExportContent();
                     printWord.doc.SaveAs2(dlg.FileName, WdSaveFormat.wdFormatPDF);
                     printWord.app.Quit(WdSaveOptions.wdDoNotSaveChanges);
-                    Process.Start(dlg.FileName);
+                    Process.Start(new ProcessStartInfo(dlg.FileName) { UseShellExecute = true });
                 }
 
             }

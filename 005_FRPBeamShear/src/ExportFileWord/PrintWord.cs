@@ -77,7 +77,7 @@ namespace FRP_BeamShear.ExportFileWord
             //xử lý superscript
             while (true)
             {
-                Range rg = para.Range;
+                Microsoft.Office.Interop.Word.Range rg = para.Range;
                 int index2 = rg.Text.IndexOf("^", index);
                 // A marker at position 0 ends the pass the same way as no marker.
                 if (index2 <= 0)
@@ -127,7 +127,7 @@ namespace FRP_BeamShear.ExportFileWord
             //xử lý subscipt
             while (true)
             {
-                Range rg = para.Range;
+                Microsoft.Office.Interop.Word.Range rg = para.Range;
                 int index2 = rg.Text.IndexOf("_", index);
                 if (index2 <= 0)
                 {

@@ -1,8 +1,5 @@
 using netDxf;
 using System.Drawing;
-using ExportDrawingDxf.LayerDrawing;
-using ExportDrawingDxf.LinetypeDrawing;
-using ExportDrawingDxf.DimensionDrawing;
 using ExportDrawingDxf.DrawingClassBase;
 using FRP_BeamShear.Solutions;
 using FRP_BeamShear.ExportDrawing.Members;

@@ -95,9 +95,9 @@ namespace FRP_BeamShear.Graphic2D.Members
                     GraphicUtilities.PointCopy(BasePoint, 0.55, -90), DrawingContextExtensions.VertAlignment.Top, TextAlignment.Center);
                 if (FRPConfiguration != null && tf > 0 && nf > 0)
                 {
-                    // tf is shown times 1000 with no decimals; "layer" is used for nf of 1 or
-                    // less. Example: nf = 2, tf = 0.000167 reads "02 layers x Thick. = 0".
-                    string TextNote = $"{(nf <= 1 ? nf.ToString("00") + " layer" : nf.ToString("00") + " layers")} x Thick. = {(tf * 1000).ToString("f0")}\n{FRPConfiguration}";
+                    // tf is in mm, shown as the drawings show it; "layer" is used for nf of 1 or
+                    // less. Example: nf = 2, tf = 0.167 reads "02 layers x Thick. = 0.167".
+                    string TextNote = $"{(nf <= 1 ? nf.ToString("00") + " layer" : nf.ToString("00") + " layers")} x Thick. = {tf}\n{FRPConfiguration}";
                     DrawingContext.DrawString(TextNote, FontText.TextFont, 0.075, Pens.PenNote.Brush,
                     GraphicUtilities.PointCopy(BasePoint, 0.7, 90), DrawingContextExtensions.VertAlignment.Top, TextAlignment.Center);
                 }
