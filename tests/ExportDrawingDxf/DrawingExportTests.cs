@@ -72,7 +72,7 @@ namespace Tests.ExportDrawingDxf
         }
 
         // Group code and value pairs of a DXF file, cut into records at each code 0.
-        static List<List<(int Code, string Value)>> Records(string file)
+        internal static List<List<(int Code, string Value)>> Records(string file)
         {
             string[] lines = File.ReadAllLines(file);
             var records = new List<List<(int, string)>>();
@@ -86,7 +86,7 @@ namespace Tests.ExportDrawingDxf
             return records;
         }
 
-        static string[] Values(List<(int Code, string Value)> record, int code) => record.Where(p => p.Code == code).Select(p => p.Value).ToArray();
+        internal static string[] Values(List<(int Code, string Value)> record, int code) => record.Where(p => p.Code == code).Select(p => p.Value).ToArray();
 
         [Fact]
         public void ExportedDrawingIsSavedWithItsEntitiesOnTheirLayers()

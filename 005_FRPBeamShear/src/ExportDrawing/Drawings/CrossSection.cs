@@ -124,7 +124,7 @@ namespace FRP_BeamShear.ExportDrawing.Drawings
             polyPoint[0]            = DrawingUtilities.Point3DOffsetFrom2Point(BeamSection.BoundaryBeam.PointElement[6],
                 BeamSection.BoundaryBeam.PointElement[7], 0.5, offset);
             // "0" drops decimals with rounding, so a Vo of 123.6 prints as 124.
-            texti[0]                = @"V{\A1\H0.7x;\S^ o;} = V{\A1\H0.7x;\S^ c;} + V{\A1\H0.7x;\S^ s;} = }"
+            texti[0]                = @"V{\A1\H0.7x;\S^ o;} = V{\A1\H0.7x;\S^ c;} + V{\A1\H0.7x;\S^ s;} = "
                 + Solution.Standard.Case.Vo.ToString("0") + @" (kN)"; 
             
             /// Generation text

@@ -220,7 +220,7 @@ namespace FRP_BeamShear.ExportDrawing.Drawings
                 this.BeamSection.BoundaryBeam.PointElement[7], 0.5, offset);
             // Capacities are rounded to whole kN with "0", so the printed sum may differ from Vrd
             // by one in the last digit.
-            aText[0] = @"V{\A1\H0.7x;\S^ rd;} = V{\A1\H0.7x;\S^ o;} + V{\A1\H0.7x;\S^ f;} = }" + Vo.ToString("0") + " + " + Vf.ToString("0") + " = " + Vrd.ToString("0") + " (kN)";
+            aText[0] = @"V{\A1\H0.7x;\S^ rd;} = V{\A1\H0.7x;\S^ o;} + V{\A1\H0.7x;\S^ f;} = " + Vo.ToString("0") + " + " + Vf.ToString("0") + " = " + Vrd.ToString("0") + " (kN)";
 
             aPoint[1] = ExportDrawingDxf.DrawingUtilities.Point3DOffsetFrom2Point(
                 this.BeamSection.BoundaryBeam.PointElement[6],
