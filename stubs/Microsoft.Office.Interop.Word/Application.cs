@@ -107,9 +107,14 @@ namespace Microsoft.Office.Interop.Word
         wdOrientLandscape = 1
     }
 
+    /// <summary>
+    /// Colours as 0xBBGGRR.
+    /// </summary>
     public enum WdColor
     {
-        wdColorBlack = 0
+        wdColorBlack = 0,
+        wdColorRed = 0x0000FF,
+        wdColorGreen = 0x008000
     }
 
     public enum WdHeaderFooterIndex

@@ -226,7 +226,7 @@ namespace Microsoft.Office.Interop.Word
         /// </summary>
         public Range Range
         {
-            get { return new Range(this.Text, text => this.Parts = new List<object> { text }); }
+            get { return new Range(this.Text, text => this.Parts = new List<object> { text }) { Paragraph = this }; }
         }
 
         internal string Text()
@@ -245,6 +245,11 @@ namespace Microsoft.Office.Interop.Word
         private Action<string> write;
         private int? start;
         private int? end;
+
+        /// <summary>
+        /// The paragraph the range was taken from, if any.
+        /// </summary>
+        internal Paragraph Paragraph;
 
         internal Range(Func<string> read, Action<string> write)
         {
@@ -280,6 +285,29 @@ namespace Microsoft.Office.Interop.Word
         public Font Font { get; private set; }
 
         public Find Find { get; private set; }
+
+        /// <summary>
+        /// A paragraph's range (a table cell's included) holds that one paragraph.
+        /// </summary>
+        public Paragraphs Paragraphs
+        {
+            get { return new Paragraphs(this.Paragraph == null ? new List<Paragraph>() : new List<Paragraph> { this.Paragraph }); }
+        }
+    }
+
+    public class Paragraphs
+    {
+        private List<Paragraph> paragraphs;
+
+        internal Paragraphs(List<Paragraph> paragraphs)
+        {
+            this.paragraphs = paragraphs;
+        }
+
+        public Paragraph this[int Index]
+        {
+            get { return this.paragraphs[Index - 1]; }
+        }
     }
 
     public class Font

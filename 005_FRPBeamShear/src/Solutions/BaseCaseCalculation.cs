@@ -97,10 +97,10 @@ namespace FRP_BeamShear.Solutions
     class BaseCaseCalculationACI440 : BaseCaseCalculation
     {
         /// <summary>
-        /// Strength reduction factor φ and FRP reduction factor ψ_f.
+        /// Strength reduction factor φ and FRP reduction factor ψ_f; the report prints them.
         /// </summary>
-        protected double phi;
-        protected double psi;
+        public double phi;
+        public double psi;
 
         public BaseCaseCalculationACI440(VariableStrength DataStrength, VariableBeam DataBeam, bool CalMinThickFRP = false)
             : base(DataStrength, DataBeam, CalMinThickFRP)
