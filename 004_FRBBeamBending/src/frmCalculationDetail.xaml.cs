@@ -110,7 +110,7 @@ namespace FRB_BeamBending
                 var textRange = new TextRange(rtbCalculation.Document.ContentStart, rtbCalculation.Document.ContentEnd);
                 if (textRange.CanSave(System.Windows.DataFormats.Rtf))
                 {
-                    using (var fs = new FileStream(fileName, FileMode.OpenOrCreate))
+                    using (var fs = new FileStream(fileName, FileMode.Create))
                     {
                         textRange.Save(fs, System.Windows.DataFormats.Rtf.ToString());
                     }

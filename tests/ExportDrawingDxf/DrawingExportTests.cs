@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using ExportDrawingDxf;
 using ExportDrawingDxf.DrawingClassBase;
 using netDxf;
@@ -71,10 +72,10 @@ namespace Tests.ExportDrawingDxf
             }
         }
 
-        // Group code and value pairs of a DXF file, cut into records at each code 0.
+        // Group code and value pairs of a DXF file (code page ANSI_1252), cut into records at each code 0.
         internal static List<List<(int Code, string Value)>> Records(string file)
         {
-            string[] lines = File.ReadAllLines(file);
+            string[] lines = File.ReadAllLines(file, Encoding.Latin1);
             var records = new List<List<(int, string)>>();
             for (int i = 0; i + 1 < lines.Length; i += 2)
             {

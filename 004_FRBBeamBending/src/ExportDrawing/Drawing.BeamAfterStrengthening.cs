@@ -109,7 +109,7 @@ namespace FRB_BeamBending.ExportDrawing
             // The {\A1\H0.7x;\S^ f;} code writes a small subscript "f" in MText; \P starts a new
             // line.
             strMat += "A" + @"{\A1\H0.7x;\S^ f;}" + " = " +
-                Variable.BeamParameter.FRP.Parameter.Af.ToString("f0") + @"(m{\A1\H0.7x;\S2;})" + @"\P";
+                Variable.BeamParameter.FRP.Parameter.Af.ToString("f0") + @"(mm{\A1\H0.7x;\S2;})" + @"\P";
             strMat += @"(w{\A1\H0.7x;\S^ f;} x t{\A1\H0.7x;\S^ f;} = ";
             // wf is multiplied by 1000 for the label, from metres to millimetres; tf is printed as
             // stored, with no formatting.

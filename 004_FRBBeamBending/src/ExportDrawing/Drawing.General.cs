@@ -210,7 +210,7 @@ namespace FRB_BeamBending.ExportDrawing
         {
             // The hatch pattern file is read from a "Supports" folder beside the executing
             // assembly; it must ship with the program, or loading fails when the object is built.
-            string supportsDirectory = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Supports" + "\\");
+            string supportsDirectory = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Supports");
 
             // Loads the named ANSI37 pattern out of default.pat.
             FRPLaminate = HatchPattern.FromFile(Path.Combine(supportsDirectory, "default" + ".pat"), "ANSI37");

@@ -324,7 +324,7 @@ namespace FRB_BeamBending.ExportDrawing
         /// </summary>
         private void DisposeSteelBar(List<ElementSteelBarSection[]> SteelBar, FRB_BeamBending.Variables.ParameterSteel Steel, Layer ElementLayer, bool Location)
         {
-            double Phistr = Steel.Dstirrup / 1000;
+            double Phistr = Steel.Dstirrup / 1000.0;
             double Cnom = Steel.cnom / 1000;
             double SpaceSteel = Steel.a / 1000;
             if (Steel.As > 0 && Steel.CheckEnableAs)
