@@ -800,7 +800,7 @@ namespace FRB_BeamBending.ExportFilePDF
                 }
                 else if (i == 60)
                 {
-                    pdfCell2_3[(i) + 0].Phrase.Add("Center of steel bars to beam top");
+                    pdfCell2_3[(i) + 0].Phrase.Add("Center of steel bars to beam bottom");
                     pdfCell2_3[(i) + 1].Phrase.Add(phrase("d", "2", 1, 0, true));
                     string totalD_2 = string.Format("{0}", (BeamData.Steel.ParameterAs2.As <= 0) ? "-" : BeamData.Steel.ParameterAs2.ds.ToString("f0"));
                     pdfCell2_3[(i) + 3].Phrase.Add(totalD_2);
@@ -808,7 +808,7 @@ namespace FRB_BeamBending.ExportFilePDF
                 }
                 else if (i == 65)
                 {
-                    pdfCell2_3[(i) + 0].Phrase.Add("Center of steel bars to beam bottom");
+                    pdfCell2_3[(i) + 0].Phrase.Add("Center of steel bars to beam top");
                     pdfCell2_3[(i) + 1].Phrase.Add(phrase("d", "sc", 1, 0, true));
                     string totalD_2 = string.Format("{0}", (BeamData.Steel.ParameterAs2.As<=0)? "-" : BeamData.Steel.ParameterAs2.d.ToString("f0"));
                     pdfCell2_3[(i) + 3].Phrase.Add(totalD_2);
