@@ -80,9 +80,8 @@ namespace FRB_BeamBending.Solutions
                 this.kd = k * this.dst;
                 // fss is the service moment plus the moment of the pre-existing strain term
                 // eo*Af*Efd, divided by the transformed cracked stiffness. Ms is scaled from kNm
-                // to Nmm. The FRP part of the denominator uses dst where the printed formula uses
-                // h.
-                this.fss = ((Ms * Math.Pow(10, 6) + this.eo * this.Af * Efd * (this.h - this.kd / 3)) * (this.dst - this.kd) * this.Es) / (this.Ast * this.Es * (this.dst - this.kd / 3) * (this.dst - this.kd) + this.Af * Efd * (this.dst - this.kd / 3) * (this.dst - this.kd));
+                // to Nmm.
+                this.fss = ((Ms * Math.Pow(10, 6) + this.eo * this.Af * Efd * (this.h - this.kd / 3)) * (this.dst - this.kd) * this.Es) / (this.Ast * this.Es * (this.dst - this.kd / 3) * (this.dst - this.kd) + this.Af * Efd * (this.h - this.kd / 3) * (this.h - this.kd));
 
                 if (ContentCalculation)
                 {

@@ -187,7 +187,7 @@ namespace FRB_BeamBending.Solutions
                 // to N·mm. A zero denominator (no steel and no FRP) would give an infinite or NaN
                 // stress.
                 fss = (Ms * Math.Pow(10, 6) + eo * Af * Efd * (h - kd / 3)) * (dst - kd) * Es /
-                    (Ast * Es * (dst - kd / 3) * (dst - kd) + Af * Efd * (dst - kd / 3) * (dst - kd));
+                    (Ast * Es * (dst - kd / 3) * (dst - kd) + Af * Efd * (h - kd / 3) * (h - kd));
                 if (ContentCalculation)
                 {
                     PresentCalculation.AppendFormat("\nSTEP 14: CHECK SERVICE STRESSES IN THE REINFORCING STEEL AND THE FRP.\bb\n");

@@ -379,7 +379,7 @@ using System;
                           - (rhos * Es / Ece + rhof * Efd / Ece);
                 kd = k * dst;
                 // Tensile stresses in steel reinforcement
-                fss = ((Ms * Math.Pow(10, 6) + eo * Af * Efd * (h - kd / 3)) * (dst - kd) * Es) / (Ast * Es * (dst - kd / 3) * (dst - kd) + Af * Efd * (dst - kd / 3) * (dst - kd));
+                fss = ((Ms * Math.Pow(10, 6) + eo * Af * Efd * (h - kd / 3)) * (dst - kd) * Es) / (Ast * Es * (dst - kd / 3) * (dst - kd) + Af * Efd * (h - kd / 3) * (h - kd));
                 if (ContentCalculation)
                 {
                     PresentCalculation.AppendFormat("\nSTEP 14: CHECK SERVICE STRESSES IN THE REINFORCING STEEL AND THE FRP.\u0008b\n");

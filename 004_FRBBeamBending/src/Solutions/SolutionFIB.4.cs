@@ -28,6 +28,7 @@ namespace FRB_BeamBending.Solutions
                 double Ratio1 = Af / (b * dst);
                 double Ratio2 = Ast / (b * dst);
                 double Ratio3 = Asc / (b * dst);
+                ece = ec;
                 // Depth at which the concrete reaches ece while the laminate reaches efe on top of
                 // the initial strain eo, found from similar triangles over the full height h.
                 // Example: ece 0.0035, efe 0.01, eo 0.001, h 500 gives 500 x 0.0035 / 0.0145 ≈ 121

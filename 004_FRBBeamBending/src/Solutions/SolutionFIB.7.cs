@@ -23,7 +23,7 @@ namespace FRB_BeamBending.Solutions
                 // The stress block force per unit depth is 0.85·ψ·bf·fcd, where fcd = Ece·ece/γc.
                 double A = 0.85 * psi * bf * (Ece * ece) / FactorPartialConcrete;
                 double B = Af * Efd * ece + Af * Efd * eo - Ast * fsd;
-                double C = -Ast * Efd * ece * h;
+                double C = -Af * Efd * ece * h;
 
                 // Positive root of A·c² + B·c + C = 0. A is positive and C is negative when Af,
                 // Efd, ece and h are positive, so the discriminant is positive and this root is

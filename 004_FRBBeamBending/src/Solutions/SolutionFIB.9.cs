@@ -27,6 +27,7 @@ namespace FRB_BeamBending.Solutions
                 double ro_edge = Af / (b * dst);
                 double ro_t = Ast / (b * dst);
                 double ro_c = Asc / (b * dst);
+                ece = ec;
 
                 double esy = fsd / Es;
                 double ecc;

@@ -113,7 +113,7 @@ namespace FRB_BeamBending.Solutions
 				kd = kdDst * dst;
 
 				//EQ.10-14
-				fss = (Ms * Pow(10, 6) + eo * Af * Efd * (h - kd / 3)) * (dst - kd) * Es / (Ast * Es * (dst - kd / 3) * (dst - kd) + Af * Efd * (dst - kd / 3) * (dst - kd));
+				fss = (Ms * Pow(10, 6) + eo * Af * Efd * (h - kd / 3)) * (dst - kd) * Es / (Ast * Es * (dst - kd / 3) * (dst - kd) + Af * Efd * (h - kd / 3) * (h - kd));
 
 				if (ContentCalculation)
 				{

@@ -240,7 +240,7 @@ namespace FRB_BeamBending.Solutions
                 // Ms is in kN·m and is scaled to N·mm. The term eo·Af·Efd·(h − kd/3) adds the
                 // effect of the strain already present when the FRP was bonded. The result is the
                 // steel stress in N/mm².
-                fss = (Ms * Math.Pow(10, 6) + eo * Af * Efd * (h - kd / 3)) * (dst - kd) * Es / (Ast * Es * (dst - kd / 3) * (dst - kd) + Af * Efd * (dst - kd / 3) * (dst - kd));
+                fss = (Ms * Math.Pow(10, 6) + eo * Af * Efd * (h - kd / 3)) * (dst - kd) * Es / (Ast * Es * (dst - kd / 3) * (dst - kd) + Af * Efd * (h - kd / 3) * (h - kd));
 
                 if (ContentCalculation)
                 {

@@ -171,7 +171,7 @@ namespace FRB_BeamBending.Solutions
 
                 this.kd = K * this.dst;
                 this.fss = (this.Ms * Math.Pow(10, 6) + this.eo * this.Af * this.Efd * (this.h - kd / 3)) * (this.dst - this.kd) * this.Es /
-                        (this.Ast * this.Es * (this.dst - this.kd / 3) * (this.dst - this.kd) + this.Af * this.Efd * (this.dst - this.kd / 3) * (this.dst - this.kd));
+                        (this.Ast * this.Es * (this.dst - this.kd / 3) * (this.dst - this.kd) + this.Af * this.Efd * (this.h - this.kd / 3) * (this.h - this.kd));
 
                 if (ContentCalculation)
                 {
