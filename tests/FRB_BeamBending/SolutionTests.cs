@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using System.Linq;
+using FRB_BeamBending.Solutions;
+using FRB_BeamBending.Variables;
+using Xunit;
+
+namespace Tests.FRB_BeamBending
+{
+    /// <summary>
+    /// The bending check as the Check button runs it, on the data tests' project: a 300 x 600 beam,
+    /// C30/37, B500B with 3Ø20 + 2Ø16 in tension (2Ø12 in compression when doubly reinforced),
+    /// a 100 mm wide laminate, M_rq = 1.35 x 100 + 1.5 x Mll.
+    /// </summary>
+    [Collection("GeneralData")]
+    public class SolutionTests
+    {
+        /// <summary>
+        /// Fills GeneralData and runs btnCheckFRP_Click's two solutions: returns the check run (the
+        /// warnings); the full run is left in GeneralSolution.Solution.
+        /// </summary>
+        static GeneralSolution CheckButton(string Standard, bool BeamT = false, bool Doubly = false, double tf = 1.4, double Mll = 50)
+        {
+            VariableGeneral Data = VariableGeneral.GeneralData;
+            DataTests.Fill(Data);
+            Data.DesignStandard = Standard;
+            if (!BeamT)
+            {
+                Data.BeamParameter.beff = 0;
+                Data.BeamParameter.hf = 0;
+            }
+            if (!Doubly) Data.BeamParameter.Steel.ParameterAs2.n1 = 0;
+            Data.BeamParameter.FRP.Parameter.tf = tf;
+            Data.LoadParameter.Mll = Mll;
+            Assert.True(Data.CheckParameterNull());
+
+            GeneralSolution Check = new GeneralSolution(Data, true);
+            GeneralSolution.Solution = new GeneralSolution(Data, false);
+            return Check;
+        }
+
+        /// <summary>
+        /// Each standard on each section: rectangular or T, singly or doubly reinforced.
+        /// </summary>
+        public static IEnumerable<object[]> Cases =
+            from Standard in new[] { "TR55", "ACI440", "FIB" }
+            from BeamT in new[] { false, true }
+            from Doubly in new[] { false, true }
+            select new object[] { Standard, BeamT, Doubly };
+
+        [Theory]
+        [MemberData(nameof(Cases))]
+        public void CheckRunWarnsAndFullRunCalculatesTheCaseOfTheSection(string Standard, bool BeamT, bool Doubly)
+        {
+            GeneralSolution Check = CheckButton(Standard, BeamT, Doubly);
+            GeneralSolution Full = GeneralSolution.Solution;
+
+            string Name = (Standard == "FIB" ? "FIB 14" : Standard) + " - " + (BeamT ? "(T-BEAM) " : "") +
+                (Doubly ? "DOUBLY" : "SINGLY") + " REINFORCED CROSS SECTION";
+            Assert.Equal(Name, Check.NameCase);
+            Assert.Equal(Name, Full.NameCase);
+            // The thinnest laminate carries 210 kNm; the warning judges the 1.4 mm laminate with the
+            // moment the calculation gives.
+            Assert.True(Check.CheckWarning);
+            string Warning = Check.PresentWarning.ToString();
+            Assert.Contains("t_fm = 0.50 (mm)", Warning);
+            Assert.Contains(string.Format("M_rd = {0:f2} (kNm) > M_rq = 210.00 (kNm)", Full.Standard.Case.Mrd), Warning);
+            Assert.Contains("The strengthened section is capable", Warning);
+            Assert.Contains("CHECK SERVICE STRESSES IN THE REINFORCING STEEL AND THE FRP", Full.PresentCalculation.ToString());
+            Assert.Equal(Doubly, (Full.PresentResult[2] ?? "").Contains("compression steel"));
+        }
+
+        [Fact]
+        public void TR55SinglyReinforcedMomentOfResistanceWorkedByHand()
+        {
+            CheckButton("TR55");
+
+            // Bars: As = 3π10² + 2π8² = 1344.60 mm²; rows at 10 and 20 + 25 + 8 = 53 mm give
+            // yo = 22.86, d = 25 + 8 + 22.86 = 55.86, d_st = 600 - 55.86 = 544.14 mm.
+            // Step 1: ε_fu = 0.0114 / 1.25 = 0.00912; E_fd = 210000 / 1.1 = 190909 MPa.
+            // Step 2: f_cd = 30 / 1.5 = 20; f_sd = 500 / 1.15 = 434.78; E_ce = 33000 / 3 = 11000;
+            //         α_s = 200000 x 3 / 33000 = 18.18.
+            // Step 3: x_o = (300 x 600²/2 + 17.18 x 1344.60 x 544.14) / (300 x 600 + 17.18 x 1344.60) = 327.77;
+            //         I = 300 x 600³/12 + 300 x 600 x 27.77² + 17.18 x 1344.60 x 216.37² = 6.620E9;
+            //         σ = 40E6 / 6.620E9 x 272.23 = 1.64 < f_ctm = 2.9: uncracked.
+            // Step 5: ε_o = 100E6 / (11000 x 6.620E9) x 272.23 = 0.000374.
+            // Step 6, 7: A_f = 100 x 1.4 = 140; ε_fd = 0.41 x sqrt(20 / (190909 x 1.4)) = 0.003547
+            //         = ε_f (< 0.008 and < 0.9 x 0.00912).
+            // Step 8: x = 0.0035 x 600 / (0.0035 + 0.003547 + 0.000374) = 283.0;
+            //         0.67 x 20 x 0.9 x 300 x 283.0 = 1023894 ≥ 1344.60 x 434.78 + 140 x 190909 x 0.003547 = 679402:
+            //         FRP rupture.
+            // Step 9: 0.6 x 300 x 11000 / 1.5 x 0.003921 x x² + 679402 x x - 679402 x 600 = 0, so
+            //         5175.05 x² + 679402 x - 4.0764E8 = 0 gives x = 222.59 mm.
+            // Step 11: M_rd = 1344.60 x 434.78 x (544.14 - 0.45 x 222.59)
+            //         + 140 x 190909 x 0.003547 x (600 - 0.45 x 222.59) = 259.55 + 47.38 = 306.93 kNm.
+            Assert.Equal(306.93, GeneralSolution.Solution.Standard.Case.Mrd, 2);
+        }
+
+        [Fact]
+        public void SearchFindsTheThinnestLaminateAndTheWarningJudgesTheOneChosen()
+        {
+            // M_rq = 1.35 x 100 + 1.5 x 150 = 360 kNm.
+            string Warning = CheckButton("FIB", Doubly: true, tf: 0.6, Mll: 150).PresentWarning.ToString();
+            double Mrd = GeneralSolution.Solution.Standard.Case.Mrd;
+            Assert.Contains("t_fm = 1.05 (mm)", Warning);
+            Assert.Contains(string.Format("M_rd = {0:f2} (kNm) < M_rq = 360.00 (kNm)", Mrd), Warning);
+            Assert.Contains("The strengthened section is not capable", Warning);
+
+            // The thickness found is enough, and the step below it is not.
+            CheckButton("FIB", Doubly: true, tf: 1.05, Mll: 150);
+            Assert.True(GeneralSolution.Solution.Standard.Case.Mrd >= 360);
+            CheckButton("FIB", Doubly: true, tf: 1.0, Mll: 150);
+            Assert.True(GeneralSolution.Solution.Standard.Case.Mrd < 360);
+        }
+
+        [Fact]
+        public void NoLaminateEnoughClearsCheckWarning()
+        {
+            GeneralSolution Check = CheckButton("ACI440", Mll: 150);
+
+            Assert.False(Check.CheckWarning);
+            Assert.Contains("There is not value of FRP laminate thickness", Check.PresentWarning.ToString());
+        }
+    }
+}
