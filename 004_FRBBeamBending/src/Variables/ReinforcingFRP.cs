@@ -35,6 +35,9 @@ namespace FRB_BeamBending.Variables
             // valid.
             this.Material.Input(DataInput.Material);
             this.Parameter.Input(DataInput.Parameter);
+            // The index goes with the material, so the type dialog reselects the opened file's
+            // type.
+            this.IndexType = DataInput.IndexType;
         }
         #endregion
 
