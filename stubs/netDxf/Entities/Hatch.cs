@@ -11,8 +11,7 @@ namespace netDxf.Entities
     /// </summary>
     public enum HatchType
     {
-        Predefined = 1,
-        Custom = 2
+        Predefined = 1
     }
 
     /// <summary>
@@ -104,7 +103,7 @@ namespace netDxf.Entities
                         break;
                     string name = line.Substring(1).Split(',')[0].Trim();
                     if (string.Equals(name, patternName, StringComparison.OrdinalIgnoreCase))
-                        pattern = new HatchPattern(name) { Type = HatchType.Custom };
+                        pattern = new HatchPattern(name);
                 }
                 else if (pattern != null)
                     pattern.lines.Add(Array.ConvertAll(line.Split(','), value => double.Parse(value, CultureInfo.InvariantCulture)));
