@@ -72,10 +72,14 @@ namespace Tests.ExportDrawingDxf
             }
         }
 
-        // Group code and value pairs of a DXF file (code page ANSI_1252), cut into records at each code 0.
-        internal static List<List<(int Code, string Value)>> Records(string file)
+        // The drawing saved to a temporary file and read back: its group code and value pairs (code
+        // page ANSI_1252), cut into records at each code 0.
+        internal static List<List<(int Code, string Value)>> Records(DxfDocument dxf)
         {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dxf");
+            Assert.True(dxf.Save(file));
             string[] lines = File.ReadAllLines(file, Encoding.Latin1);
+            File.Delete(file);
             var records = new List<List<(int, string)>>();
             for (int i = 0; i + 1 < lines.Length; i += 2)
             {
@@ -89,20 +93,25 @@ namespace Tests.ExportDrawingDxf
 
         internal static string[] Values(List<(int Code, string Value)> record, int code) => record.Where(p => p.Code == code).Select(p => p.Value).ToArray();
 
+        // The records of the ENTITIES section.
+        internal static List<List<(int Code, string Value)>> Entities(List<List<(int Code, string Value)>> records) =>
+            records.SkipWhile(r => Values(r, 2).FirstOrDefault() != "ENTITIES").Skip(1).TakeWhile(r => r[0].Value != "ENDSEC").ToList();
+
+        // The text a dimension shows: the MTEXT of the block it names.
+        internal static string DimensionText(List<List<(int Code, string Value)>> records, List<(int Code, string Value)> dimension) =>
+            Values(records.SkipWhile(r => r[0].Value != "BLOCK" || Values(r, 2)[0] != Values(dimension, 2)[0])
+                .TakeWhile(r => r[0].Value != "ENDBLK").Single(r => r[0].Value == "MTEXT"), 1)[0];
+
         [Fact]
         public void ExportedDrawingIsSavedWithItsEntitiesOnTheirLayers()
         {
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dxf");
             var dxf = new DxfDocument();
             var sheet = new Sheet(dxf, new Point(1, 2, 0)) { W = 0.2, T = 0.0012 };
 
             sheet.Export();
-            Assert.True(dxf.Save(file));
 
-            var records = Records(file);
-            File.Delete(file);
-            int entities = records.FindIndex(r => Values(r, 2).FirstOrDefault() == "ENTITIES");
-            var drawn = records.Skip(entities + 1).TakeWhile(r => r[0].Value != "ENDSEC").ToList();
+            var records = Records(dxf);
+            var drawn = Entities(records);
             Assert.Equal(new[] { "LWPOLYLINE", "HATCH", "DIMENSION", "MTEXT" }, drawn.Select(r => r[0].Value));
 
             var strip = drawn[0];
@@ -122,9 +131,7 @@ namespace Tests.ExportDrawingDxf
             var dimension = drawn[2];
             Assert.Equal(new[] { "Dimension" }, Values(dimension, 8));
             Assert.Equal(new[] { "Scale 1-100" }, Values(dimension, 3));
-            string block = Values(dimension, 2)[0];
-            var blockText = records.SkipWhile(r => r[0].Value != "BLOCK" || Values(r, 2)[0] != block).TakeWhile(r => r[0].Value != "ENDBLK").Single(r => r[0].Value == "MTEXT");
-            Assert.Equal(new[] { "w = 200" }, Values(blockText, 1));
+            Assert.Equal("w = 200", DimensionText(records, dimension));
 
             var title = drawn[3];
             Assert.Equal(new[] { "Text" }, Values(title, 8));

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using FRB_BeamBending.ExportDrawing;
 using FRB_BeamBending.Solutions;
@@ -21,7 +20,6 @@ namespace Tests.FRB_BeamBending
             DataTests.Fill(Data);
             Assert.True(Data.CheckParameterNull());
             GeneralSolution.Solution = new GeneralSolution(Data, false);
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dxf");
 
             // As DrawingExport.DrawingTotal lays the two out, before its save dialog: the second
             // beff + 0.5 = 1.7 further on.
@@ -32,12 +30,9 @@ namespace Tests.FRB_BeamBending
             DrawingBeamAfterStrengthening drawingAfterSt = new DrawingBeamAfterStrengthening(dxfDocument, BasePoint2nd);
             drawingBeforeSt.Export();
             drawingAfterSt.Export();
-            Assert.True(dxfDocument.Save(file));
 
-            var records = Records(file);
-            File.Delete(file);
-            int entities = records.FindIndex(r => Values(r, 2).FirstOrDefault() == "ENTITIES");
-            var drawn = records.Skip(entities + 1).TakeWhile(r => r[0].Value != "ENDSEC").ToList();
+            var records = Records(dxfDocument);
+            var drawn = Entities(records);
 
             // The bars, each a solid-filled circle: 3Ø20 + 2Ø16 at the bottom and 2Ø12 at the top, in
             // both sections. The first row lies inside the cover (25) and the stirrup (8): its centres
@@ -58,9 +53,7 @@ namespace Tests.FRB_BeamBending
             Assert.Equal("ANSI37", Values(drawn.Single(r => r[0].Value == "HATCH" && Values(r, 8)[0] == "FRP Laminate"), 2)[0]);
 
             // The dimensions of both sections, their measured text in the blocks they name.
-            string[] dimensions = drawn.Where(r => r[0].Value == "DIMENSION").Select(r => Values(r, 2)[0]).Select(block =>
-                records.SkipWhile(r => r[0].Value != "BLOCK" || Values(r, 2)[0] != block).TakeWhile(r => r[0].Value != "ENDBLK")
-                .Single(r => r[0].Value == "MTEXT")).Select(r => Values(r, 1)[0]).ToArray();
+            string[] dimensions = drawn.Where(r => r[0].Value == "DIMENSION").Select(r => DimensionText(records, r)).ToArray();
             string[] section = { @"d{\A1\H0.7x;\S^ 1;} = 56", @"d{\A1\H0.7x;\S^ st;} = 544", @"d{\A1\H0.7x;\S^ 2;} = 561",
                 @"d{\A1\H0.7x;\S^ sc;} = 39", "Bal.", "Bal.", @"b{\A1\H0.7x;\S^ eff;} = 1200", @"h{\A1\H0.7x;\S^ f;} = 120",
                 @"h{\A1\H0.7x;\S^ w;} = 480", @"b{\A1\H0.7x;\S^ w;} = 300", "h = 600" };

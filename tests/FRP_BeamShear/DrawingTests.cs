@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using FRP_Beam;
 using FRP_BeamShear.ExportDrawing.Drawings;
@@ -23,7 +22,6 @@ namespace Tests.FRP_BeamShear
             VariableGeneral Data = ShearCheckTests.Job(VariablesConstant.DesignStandard.NameStandard.TR55);
             Data.VariableBeam.FRP.Parameter.l = 1.45;
             GeneralSolution.Solution = new GeneralSolution(Data, false);
-            string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".dxf");
 
             // As DrawingExport.Total lays the three out, before its save dialog.
             DxfDocument DxfDrawing = new DxfDocument();
@@ -37,12 +35,9 @@ namespace Tests.FRP_BeamShear
             Drawing_1.Export();
             Drawing_2.Export();
             Drawing_3.Export();
-            Assert.True(DxfDrawing.Save(file));
 
-            var records = Records(file);
-            File.Delete(file);
-            int entities = records.FindIndex(r => Values(r, 2).FirstOrDefault() == "ENTITIES");
-            var drawn = records.Skip(entities + 1).TakeWhile(r => r[0].Value != "ENDSEC").ToList();
+            var records = Records(DxfDrawing);
+            var drawn = Entities(records);
             var polylines = drawn.Where(r => r[0].Value == "LWPOLYLINE")
                 .Select(r => (Layer: Values(r, 8)[0], X: Values(r, 10).Select(double.Parse).ToArray(), Y: Values(r, 20).Select(double.Parse).ToArray())).ToList();
 
