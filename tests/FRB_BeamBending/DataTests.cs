@@ -103,6 +103,12 @@ namespace Tests.FRB_BeamBending
             Data.BeamParameter.FRP.Parameter.tf = 0;
 
             Assert.False(Data.CheckParameterNull());
+
+            // An empty partial factor divides the strengths by zero: the solvers must not run.
+            Fill(Data);
+            Data.BeamParameter.Concrete.FactorPartial = 0;
+
+            Assert.False(Data.CheckParameterNull());
         }
 
         [Fact]

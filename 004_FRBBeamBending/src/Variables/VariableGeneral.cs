@@ -35,7 +35,8 @@ namespace FRB_BeamBending.Variables
 
         /// <summary>
         /// True when every input the solvers cannot do without is given: the design standard, the
-        /// section, the three materials, the tension bars, the laminate and the factored moment.
+        /// section, the three materials with their partial factors, the tension bars, the laminate and
+        /// the factored moment.
         /// </summary>
         public bool CheckParameterNull()
         {
@@ -43,6 +44,7 @@ namespace FRB_BeamBending.Variables
             if (this.DesignStandard == null || Beam.b <= 0 || Beam.h <= 0 ||
                 Beam.Concrete.Class == null || Beam.Steel.Material.Class == null || !Beam.FRP.Material.CheckStatus ||
                 Beam.Steel.ParameterAs1.As <= 0 || Beam.FRP.Parameter.wf <= 0 || Beam.FRP.Parameter.tf <= 0 ||
+                Beam.Concrete.FactorPartial <= 0 || Beam.Steel.Material.FactorPartial <= 0 || Beam.FRP.Material.FactorPartial <= 0 ||
                 this.LoadParameter.Mrd <= 0)
                 return false;
             return true;
