@@ -629,12 +629,12 @@ namespace FRB_BeamBending.ExportFilePDF
             pdfCell2_1[(0 * 5) + 1].Phrase.Add("(h)");
             // Height and width are stored in metres and printed in millimetres. For example, 0.5
             // becomes 500.
-            pdfCell2_1[(0 * 5) + 3].Phrase.Add((BeamData.h * 1000).ToString());
+            pdfCell2_1[(0 * 5) + 3].Phrase.Add((BeamData.h * 1000).ToString("G15"));
             pdfCell2_1[(0 * 5) + 4].Phrase.Add("(mm)");
 
             pdfCell2_1[(1 * 5) + 0].Phrase.Add("Width");
             pdfCell2_1[(1 * 5) + 1].Phrase.Add("(b)");
-            pdfCell2_1[(1 * 5) + 3].Phrase.Add((BeamData.b * 1000).ToString());
+            pdfCell2_1[(1 * 5) + 3].Phrase.Add((BeamData.b * 1000).ToString("G15"));
             pdfCell2_1[(1 * 5) + 4].Phrase.Add("(mm)");
 
 
@@ -855,7 +855,7 @@ namespace FRB_BeamBending.ExportFilePDF
                     pdfCell2_4[(i) + 1].Phrase.Add(phrase("ε", "fu", 1, 0, true));
                     // The elongation is divided by 100 before display. For example, 1.7 prints as
                     // 0.017.
-                    pdfCell2_4[(i) + 3].Phrase.Add((BeamData.FRP.Material.efu / 100).ToString());
+                    pdfCell2_4[(i) + 3].Phrase.Add((BeamData.FRP.Material.efu / 100).ToString("G15"));
                     pdfCell2_4[(i) + 4].Phrase.Add("");
                 }
                 else if (i == 20)

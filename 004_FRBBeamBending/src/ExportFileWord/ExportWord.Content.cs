@@ -26,8 +26,8 @@ namespace FRB_BeamBending.ExportFileWord
 
             // Height and width are stored in metres and printed in millimetres.
             WriteTable(NumberTable.Geometry,
-                new[] { "Height", "(h)", (BeamData.h * 1000).ToString(), "(mm)" },
-                new[] { "Width", "(b)", (BeamData.b * 1000).ToString(), "(mm)" });
+                new[] { "Height", "(h)", (BeamData.h * 1000).ToString("G15"), "(mm)" },
+                new[] { "Width", "(b)", (BeamData.b * 1000).ToString("G15"), "(mm)" });
 
             WriteTable(NumberTable.Concrete,
                 new[] { "Concrete strength class", "", BeamData.Concrete.Class, "" },
@@ -60,7 +60,7 @@ namespace FRB_BeamBending.ExportFileWord
                 new[] { BeamData.FRP.Material.Type, "", null, "" },
                 new[] { "Modulus of elasticity of FRP", "(E_f)", BeamData.FRP.Material.Ef.ToString(), "Gpa" },
                 new[] { "Tensile strength of FRP", "(f_f)", BeamData.FRP.Material.ftk.ToString(), "Mpa" },
-                new[] { "Elongation at break", "(ε_fu)", (BeamData.FRP.Material.efu / 100).ToString(), "" },
+                new[] { "Elongation at break", "(ε_fu)", (BeamData.FRP.Material.efu / 100).ToString("G15"), "" },
                 new[] { "Density of FRP material", "(D)", BeamData.FRP.Material.D.ToString(), "(g/cm^3)" },
                 new[] { "Dimensions of FRP laminate", "", null, "" },
                 new[] { "Width of FRP laminate", "(w_f)", BeamData.FRP.Parameter.wf.ToString(), "(m)" },

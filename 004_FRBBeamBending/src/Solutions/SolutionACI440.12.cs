@@ -93,7 +93,7 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t\t  \t+ 2 x [ ρ_s x E_s / E_c + ρ_f x E_f / E_c x ( d_f / d )] ]\n");
                     PresentCalculation.AppendFormat("\t\t  \t- (ρ_s x E_s / E_c + ρ_f x E_f / E_c )\n");
                     PresentCalculation.AppendFormat("\t\t  \t= sqrt[({0} x {1} / {2} + {3} x {4} / {2} )^2\n", rhoSteel.ToString("f4"), this.Es, this.Ece.ToString("f0"), rhoFrp.ToString("f4"), Efd.ToString("f0"));
-                    PresentCalculation.AppendFormat("\t\t  \t+ 2 x [ {0} x {1} / {2} + {3} x {4} / {2} x ( {5} / {6} )] ]\n", rhoSteel.ToString("f4"), this.Es, this.Ece.ToString("f0"), rhoFrp.ToString("f4"), Efd.ToString("f0"), this.dst.ToString("f0"), this.h);
+                    PresentCalculation.AppendFormat("\t\t  \t+ 2 x [ {0} x {1} / {2} + {3} x {4} / {2} x ( {5} / {6} )] ]\n", rhoSteel.ToString("f4"), this.Es, this.Ece.ToString("f0"), rhoFrp.ToString("f4"), Efd.ToString("f0"), this.h, this.dst.ToString("f0"));
                     PresentCalculation.AppendFormat("\t\t  \t- ({0} x {1} / {2} + {3} x {4} / {2} )\n", rhoSteel.ToString("f4"), this.Es, this.Ece.ToString("f0"), rhoFrp.ToString("f4"), Efd.ToString("f0"));
                     PresentCalculation.AppendFormat("\t\t  \t= {0}\n", k.ToString("f3"));
 
@@ -105,10 +105,8 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t\tf_s,s\t= ([ M_s + ε_bi x A_f x E_f x ( d_f - kd / 3 )] x ( d - kd ) x E_s )\n");
                     PresentCalculation.AppendFormat("\t\t     \t/ ( A_s x E_s x ( d - kd / 3) x ( d - kd ) + A_f x E_f x ( d_f - kd / 3) x ( d_f - kd ) )\n");
 
-                    // The 6th argument is h, shown as d, and the 4th is dst, shown as d_f. This
-                    // order differs from the computation and affects only the printed text.
                     PresentCalculation.AppendFormat("\t\tf_s,s\t= ([ {0} + {1} x {2} x {3} x ( {4} - {5} / 3 )] x ( {6} - {5} ) x {7} )\n",
-                        (this.Ms * Math.Pow(10, 6)).ToString("E3"), this.eo.ToString("f4"), this.Af.ToString("f0"), Efd.ToString("f0"), this.dst.ToString("f0"), this.kd.ToString("f0"), this.h.ToString("f0"), this.Es);
+                        (this.Ms * Math.Pow(10, 6)).ToString("E3"), this.eo.ToString("f4"), this.Af.ToString("f0"), Efd.ToString("f0"), this.h.ToString("f0"), this.kd.ToString("f0"), this.dst.ToString("f0"), this.Es);
                     PresentCalculation.AppendFormat("\t\t     \t/ ( {0} x {1} x ( {2} - {3} / 3) x ( {2} - {3} ) + {4} x {5} x ( {6} - {3} / 3) x ( {6} - {3} ) )\n",
                         this.Ast.ToString("f0"), this.Es, this.dst.ToString("f0"), this.kd.ToString("f0"), this.Af.ToString("f0"), Efd.ToString("f0"), this.h);
                     PresentCalculation.AppendFormat("\t\t     \t= {0} ( N/mm^2 )\n", this.fss.ToString("f0"));

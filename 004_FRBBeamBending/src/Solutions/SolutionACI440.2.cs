@@ -199,7 +199,7 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t\t  \t= sqrt[({0} x {1} / {2} + {3} x {4} / {2} )^2\n",
                                 d.ToString("f4"), Es, Ece.ToString("f0"), cd.ToString("f4"), Efd.ToString("f0"));
                     PresentCalculation.AppendFormat("\t\t  \t+ 2 x [ {0} x {1} / {2} + {3} x {4} / {2} x ( {5} / {6} )] ]\n",
-                                d.ToString("f4"), Es, Ece.ToString("f0"), cd.ToString("f4"), Efd.ToString("f0"), dst.ToString("f0"), h);
+                                d.ToString("f4"), Es, Ece.ToString("f0"), cd.ToString("f4"), Efd.ToString("f0"), h, dst.ToString("f0"));
                     PresentCalculation.AppendFormat("\t\t  \t- ({0} x {1} / {2} + {3} x {4} / {2} )\n",
                                 d.ToString("f4"), Es, Ece.ToString("f0"), cd.ToString("f4"), Efd.ToString("f0"));
                     PresentCalculation.AppendFormat("\t\t  \t= {0}\n", fd.ToString("f3"));
@@ -211,7 +211,7 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t\t     \t/ ( A_s x E_s x ( d - kd / 3) x ( d - kd ) + A_f x E_f x ( d_f - kd / 3) x ( d_f - kd ) )\n");
                     PresentCalculation.AppendFormat("\t\tf_s,s\t= ([ {0} + {1} x {2} x {3} x ( {4} - {5} / 3 )] x ( {6} - {5} ) x {7} )\n",
                                 (Ms * Math.Pow(10, 6)).ToString("E3"), eo.ToString("f4"), Af.ToString("f0"), Efd.ToString("f0"),
-                                    dst.ToString("f0"), kd.ToString("f0"), h.ToString("f0"), Es);
+                                    h.ToString("f0"), kd.ToString("f0"), dst.ToString("f0"), Es);
                     PresentCalculation.AppendFormat("\t\t     \t/ ( {0} x {1} x ( {2} - {3} / 3) x ( {2} - {3} ) + {4} x {5} x ( {6} - {3} / 3) x ( {6} - {3} ) )\n",
                                 Ast.ToString("f0"), Es, dst.ToString("f0"), kd.ToString("f0"), Af.ToString("f0"), Efd.ToString("f0"), h);
                     PresentCalculation.AppendFormat("\t\t     \t= {0} ( N/mm^2 )\n", fss.ToString("f0"));

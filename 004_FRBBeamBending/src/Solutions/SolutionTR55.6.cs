@@ -61,7 +61,7 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t⇒\t0.6 x b_f x E_ce / γ_c x (ε_f + ε_o ) x x^2 + (A_s1 x f_sd + A_f x E_f x ε_f) x x - (A_s1 x f_sd + A_f x E_f x ε_f) x h = 0\n");
                     PresentCalculation.AppendFormat("\t⇒\tAx^2 + Bx + C = 0\n");
                     PresentCalculation.AppendFormat("\tWith:\tA\t= 0.6 x b_f x E_ce / γ_c x (ε_f + ε_o)\n");
-                    PresentCalculation.AppendFormat("\t     \t \t= 0.6 x {0} x {1} / {2} x ({3} + {4})\n", bf, Ece.ToString("f0"), FactorCreepConcrete, efe.ToString("f4"), eo.ToString("f4"));
+                    PresentCalculation.AppendFormat("\t     \t \t= 0.6 x {0} x {1} / {2} x ({3} + {4})\n", bf, Ece.ToString("f0"), FactorPartialConcrete, efe.ToString("f4"), eo.ToString("f4"));
                     PresentCalculation.AppendFormat("\t     \t \t= {0}\n", A.ToString("f0"));
                     PresentCalculation.AppendFormat("\t     \tB\t= A_s1 x f_sd + A_f x E_f x ε_f\n");
                     PresentCalculation.AppendFormat("\t     \t \t= {0} x {1} + {2} x {3} x {4}\n", Ast.ToString("f0"), fsd.ToString("f0"), Af.ToString("f0"), Efd.ToString("f0"), efe.ToString("f4"));
@@ -91,7 +91,7 @@ namespace FRB_BeamBending.Solutions
                         PresentCalculation.AppendFormat("\t⇒\t0.6 x b_w x E_ce / γ_c x (ε_f + ε_o) x x^2 + [0.6 x (b_f x h_f - b_w x h_f) x E_ce / γ_c x (ε_f + ε_o) + (A_s1 x f_sd + A_f x f_f)] x x - (A_s1 x f_sd + A_f x f_f) x h = 0\n");
                         PresentCalculation.AppendFormat("\t⇒\tAx^2 + Bx + C = 0\n");
                         PresentCalculation.AppendFormat("\tWith:\tA\t= 0.6 x b_w x E_ce / γ_c x (ε_f + ε_o)\n");
-                        PresentCalculation.AppendFormat("\t     \t \t= 0.6 x {0} x {1} / {2} x ({3} + {4})\n", b, Ece.ToString("f0"), FactorCreepConcrete, efe.ToString("f4"), eo.ToString("f4"));
+                        PresentCalculation.AppendFormat("\t     \t \t= 0.6 x {0} x {1} / {2} x ({3} + {4})\n", b, Ece.ToString("f0"), FactorPartialConcrete, efe.ToString("f4"), eo.ToString("f4"));
                         PresentCalculation.AppendFormat("\t     \t \t= {0}\n", A1.ToString("f0"));
                         PresentCalculation.AppendFormat("\t     \tB\t= 0.6 x (b_f x h_f - b_w x h_f) x E_ce / γ_c x (ε_f + ε_o) + (A_s1 x f_sd + A_f x E_f x ε_f)\n");
                         PresentCalculation.AppendFormat("\t     \t \t= 0.6 x ({0} x {1} - {2} x {1}) x {3} / {4} x ({10} + {5}) + ({6} x {7} + {8} x {9} x {10})\n",
@@ -251,7 +251,7 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t\t  \t+ 2 x [ ρ_s x E_s / E_c + ρ_f x E_f / E_c x ( d_f / d )] ]\n");
                     PresentCalculation.AppendFormat("\t\t  \t- (ρ_s x E_s / E_c + ρ_f x E_f / E_c )\n");
                     PresentCalculation.AppendFormat("\t\t  \t= sqrt[({0} x {1} / {2} + {3} x {4} / {2} )^2\n", ploong.ToString("f4"), Es, Ece.ToString("f0"), pfrp.ToString("f4"), Efd.ToString("f0"));
-                    PresentCalculation.AppendFormat("\t\t  \t+ 2 x [ {0} x {1} / {2} + {3} x {4} / {2} x ( {5} / {6} )] ]\n", ploong.ToString("f4"), Es, Ece.ToString("f0"), pfrp.ToString("f4"), Efd.ToString("f0"), dst.ToString("f0"), h);
+                    PresentCalculation.AppendFormat("\t\t  \t+ 2 x [ {0} x {1} / {2} + {3} x {4} / {2} x ( {5} / {6} )] ]\n", ploong.ToString("f4"), Es, Ece.ToString("f0"), pfrp.ToString("f4"), Efd.ToString("f0"), h, dst.ToString("f0"));
                     PresentCalculation.AppendFormat("\t\t  \t- ({0} x {1} / {2} + {3} x {4} / {2} )\n", ploong.ToString("f4"), Es, Ece.ToString("f0"), pfrp.ToString("f4"), Efd.ToString("f0"));
                     PresentCalculation.AppendFormat("\t\t  \t= {0}\n", coef_ploong.ToString("f3"));
                     PresentCalculation.AppendFormat("\t\tkd\t= {0} x {1}\n", coef_ploong.ToString("f3"), dst.ToString("f0"));
@@ -260,7 +260,7 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("and verify that it is less than the recommended limit per Eq.10-6 (from 440.2R-08):\n");
                     PresentCalculation.AppendFormat("\t\tf_s,s\t= ([ M_s + ε_bi x A_f x E_f x ( d_f - kd / 3 )] x ( d - kd ) x E_s )\n");
                     PresentCalculation.AppendFormat("\t\t     \t/ ( A_s x E_s x ( d - kd / 3) x ( d - kd ) + A_f x E_f x ( d_f - kd / 3) x ( d_f - kd ) )\n");
-                    PresentCalculation.AppendFormat("\t\tf_s,s\t= ([ {0} + {1} x {2} x {3} x ( {4} - {5} / 3 )] x ( {6} - {5} ) x {7} )\n", (Ms * Math.Pow(10, 6)).ToString("E3"), eo.ToString("f4"), Af.ToString("f0"), Efd.ToString("f0"), dst.ToString("f0"), kd.ToString("f0"), h.ToString("f0"), Es);
+                    PresentCalculation.AppendFormat("\t\tf_s,s\t= ([ {0} + {1} x {2} x {3} x ( {4} - {5} / 3 )] x ( {6} - {5} ) x {7} )\n", (Ms * Math.Pow(10, 6)).ToString("E3"), eo.ToString("f4"), Af.ToString("f0"), Efd.ToString("f0"), h.ToString("f0"), kd.ToString("f0"), dst.ToString("f0"), Es);
                     PresentCalculation.AppendFormat("\t\t     \t/ ( {0} x {1} x ( {2} - {3} / 3) x ( {2} - {3} ) + {4} x {5} x ( {6} - {3} / 3) x ( {6} - {3} ) )\n", Ast.ToString("f0"), Es, dst.ToString("f0"), kd.ToString("f0"), Af.ToString("f0"), Efd.ToString("f0"), h);
                     PresentCalculation.AppendFormat("\t\t     \t= {0} ( N/mm^2 )\n", fss.ToString("f0"));
 

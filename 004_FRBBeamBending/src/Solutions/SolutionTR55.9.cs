@@ -184,7 +184,7 @@ namespace FRB_BeamBending.Solutions
                     this.PresentCalculation.AppendFormat("\t\t  \t= sqrt[({0} x {1} / {2} + {3} x {4} / {2} )^2\n" +
                         "\t\t  \t+ 2 x [ {0} x {1} / {2} + {3} x {4} / {2} x ( {5} / {6} )] ]\n" +
                         "\t\t  \t- ({0} x {1} / {2} + {3} x {4} / {2} )\n",
-                        p_s.ToString("f4"), this.Es, this.Ece.ToString("f0"), p_f.ToString("f4"), this.Efd.ToString("f0"), this.dst.ToString("f0"), this.h);
+                        p_s.ToString("f4"), this.Es, this.Ece.ToString("f0"), p_f.ToString("f4"), this.Efd.ToString("f0"), this.h, this.dst.ToString("f0"));
                     this.PresentCalculation.AppendFormat("\t\t  \t= {0}\n", K.ToString("f3"));
                     this.PresentCalculation.AppendFormat("\t\tkd\t= {0} x {1}\n", K.ToString("f3"), this.dst.ToString("f0"));
                     this.PresentCalculation.AppendFormat("\t\t  \t= {0} (mm)\n", this.kd.ToString("f0"));
@@ -193,7 +193,7 @@ namespace FRB_BeamBending.Solutions
                         "and verify that it is less than the recommended limit per Eq.10-6 (from 440.2R-08):\n");
                     this.PresentCalculation.AppendFormat("\t\tf_s,s\t= ([ M_s + ε_bi x A_f x E_f x ( d_f - kd / 3 )] x ( d - kd ) x E_s )\n" +
                         "\t\t     \t/ ( A_s x E_s x ( d - kd / 3) x ( d - kd ) + A_f x E_f x ( d_f - kd / 3) x ( d_f - kd ) )\n");
-                    this.PresentCalculation.AppendFormat("\t\tf_s,s\t= ([ {0} + {1} x {2} x {3} x ( {4} - {5} / 3 )] x ( {6} - {5} ) x {7} )\n" +
+                    this.PresentCalculation.AppendFormat("\t\tf_s,s\t= ([ {0} + {1} x {2} x {3} x ( {6} - {5} / 3 )] x ( {4} - {5} ) x {7} )\n" +
                         "\t\t     \t/ ( {8} x {7} x ( {4} - {5} / 3) x ( {4} - {5} ) + {2} x {3} x ( {9} - {5} / 3) x ( {9} - {5} ) )\n",
                         (this.Ms * Math.Pow(10, 6)).ToString("E3"), this.eo.ToString("f4"), this.Af.ToString("f0"), this.Efd.ToString("f0"), this.dst.ToString("f0"), this.kd.ToString("f0"), this.h.ToString("f0"), this.Es, this.Ast.ToString("f0"), this.h);
                     this.PresentCalculation.AppendFormat("\t\t     \t= {0} ( N/mm^2 )\n", this.fss.ToString("f0"));

@@ -22,9 +22,9 @@ namespace FRP_BeamShear.ExportFileWord
         public PrintWord(string PathFile, bool CreateApp)
         {
             pathFile = PathFile;
-            // The object created from this CLSID is cast to the Word Application interface.
+            // Starts Word through its interop Application class, as the bending program does.
             // Visible follows CreateApp, so passing false keeps Word hidden.
-            app = (Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("000209FF-0000-0000-C000-000000000046")));
+            app = new Application();
             app.Visible = CreateApp;
             Object missing = System.Reflection.Missing.Value;
             doc = app.Documents.Add(ref pathFile, ref missing, ref missing, ref missing);

@@ -287,12 +287,12 @@ namespace FRP_BeamShear.Solutions
                     PresentCalculation.AppendFormat("⇒" + "\t" + "    " + "\t" + "= {0} (kN)" + "\n", Vrd.ToString("f2"));
                     if (Vrd >= Vrq)
                     {
-                        PresentCalculation.AppendFormat("Because, V_rd {0} V_rq = {1} (kNm)" + "\n", Vrd > Vrq ? "= " + Vrd.ToString("f2") + " (kN) >" : "=", Vrq.ToString("f2"));
+                        PresentCalculation.AppendFormat("Because, V_rd {0} V_rq = {1} (kN)" + "\n", Vrd > Vrq ? "= " + Vrd.ToString("f2") + " (kN) >" : "=", Vrq.ToString("f2"));
                         PresentCalculation.AppendFormat("So, the strengthened section is capable of sustaining the new required shear strength." + "\b" + "g" + "\n");
                     }
                     else
                     {
-                        PresentCalculation.AppendFormat("Because, V_rd = {0} (kNm) < V_rq = {1} (kNm)" + "\n", Vrd.ToString("f2"), Vrq.ToString("f2"));
+                        PresentCalculation.AppendFormat("Because, V_rd = {0} (kN) < V_rq = {1} (kN)" + "\n", Vrd.ToString("f2"), Vrq.ToString("f2"));
                         PresentCalculation.AppendFormat("So, the strengthened section is not capable of sustaining the new required shear strength." + "\b" + "r" + "\n");
                     }
                 }

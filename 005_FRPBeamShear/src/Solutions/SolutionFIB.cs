@@ -101,7 +101,7 @@ namespace FRP_BeamShear.Solutions
                     PresentCalculation.AppendFormat("\tDesign modulus of elasticity:\n");
                     PresentCalculation.AppendFormat("\t\tE_fd\t= E_fk / γ_f\n");
                     PresentCalculation.AppendFormat("\t\t    \t= {0} / {1}\n", Efk.ToString("f0"), FactorPartialFRP.ToString());
-                    PresentCalculation.AppendFormat("\t\t    \t= {0} (Mpa)\n", Efd.ToString("f0"));
+                    PresentCalculation.AppendFormat("\t\t    \t= {0} (GPa)\n", Efd.ToString("f0"));
                 }
             }
             private void Step2(bool ContentCalculation = false)
@@ -218,12 +218,12 @@ namespace FRP_BeamShear.Solutions
 
                     if (Vrd >= Vrq)
                     {
-                        PresentCalculation.AppendFormat("Because, V_rd {0} V_rq = {1} (kNm)\n", Vrd > Vrq ? "= " + Vrd.ToString("f2") + " (kN) >" : "=", Vrq.ToString("f2"));
+                        PresentCalculation.AppendFormat("Because, V_rd {0} V_rq = {1} (kN)\n", Vrd > Vrq ? "= " + Vrd.ToString("f2") + " (kN) >" : "=", Vrq.ToString("f2"));
                         PresentCalculation.AppendFormat("So, the strengthened section is capable of sustaining the new required shear strength.\u0008g\n");
                     }
                     else
                     {
-                        PresentCalculation.AppendFormat("Because, V_rd = {0} (kNm) < V_rq = {1} (kNm)\n", Vrd.ToString("f2"), Vrq.ToString("f2"));
+                        PresentCalculation.AppendFormat("Because, V_rd = {0} (kN) < V_rq = {1} (kN)\n", Vrd.ToString("f2"), Vrq.ToString("f2"));
                         PresentCalculation.AppendFormat("So, the strengthened section is not capable of sustaining the new required shear strength.\u0008r\n");
                     }
                 }

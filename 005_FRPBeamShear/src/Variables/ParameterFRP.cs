@@ -74,6 +74,7 @@ namespace FRP_BeamShear.Variables
             {
                 this._FRPTypeStrengthened = value;
                 this.OnPropertyChanged("FRPTypeStrengthened");
+                this.OnPropertyChanged("sf");
             }
         }
         /// <summary>
@@ -120,6 +121,7 @@ namespace FRP_BeamShear.Variables
             {
                 this._wf = value;
                 this.OnPropertyChanged("wf");
+                this.OnPropertyChanged("sf");
             }
         }
         /// <summary>
