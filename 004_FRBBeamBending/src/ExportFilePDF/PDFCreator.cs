@@ -51,6 +51,7 @@ namespace FRB_BeamBending.ExportFilePDF
                 // FileMode.Create below truncates an existing file of the same name, which the
                 // save dialog has already let the user confirm.
                 nameAndPath = dlg.FileName;
+                string exportError = null;
                 //createFile
                 using (System.IO.FileStream stream = new System.IO.FileStream(nameAndPath, System.IO.FileMode.Create))
                 {
@@ -102,11 +103,16 @@ namespace FRB_BeamBending.ExportFilePDF
                             // open, that is, inside both using blocks.
                             pdfDoc.Close();
                         }
-                        catch (Exception) { }
+                        catch (Exception ex) { exportError = ex.Message; }
                         finally
                         {
                         }
                     }
+                }
+                if (exportError != null)
+                {
+                    System.IO.File.Delete(nameAndPath);
+                    System.Windows.MessageBox.Show("The report could not be created.\n" + exportError, "Save file...");
                 }
             }
         }
