@@ -55,11 +55,17 @@ namespace FRB_BeamBending.ExportFileWord
                     // Word is started hidden; the template is filled before saving, so
                     // ExportContent must run after this line and before SaveAs2.
                     printWord = new PrintWord(path, false);
-                    ExportContent();
-                    printWord.doc.SaveAs2(dlg.FileName, Word.WdSaveFormat.wdFormatDocumentDefault);
-                    // Quitting without saving discards the unsaved document created from the
-                    // template; the report already exists on disk from SaveAs2.
-                    printWord.app.Quit(Word.WdSaveOptions.wdDoNotSaveChanges);
+                    try
+                    {
+                        ExportContent();
+                        printWord.doc.SaveAs2(dlg.FileName, Word.WdSaveFormat.wdFormatDocumentDefault);
+                    }
+                    finally
+                    {
+                        // Quitting without saving discards the unsaved document created from the
+                        // template; the report already exists on disk from SaveAs2.
+                        printWord.app.Quit(Word.WdSaveOptions.wdDoNotSaveChanges);
+                    }
                     // Opens the saved file with whatever program the system associates with its
                     // extension.
                     Process.Start(new ProcessStartInfo(dlg.FileName) { UseShellExecute = true });
@@ -73,9 +79,15 @@ namespace FRB_BeamBending.ExportFileWord
                 if (dlg.ShowDialog() == true) // Show save file dialog box
                 {
                     printWord = new PrintWord(path, false);
-                    ExportContent();
-                    printWord.doc.SaveAs2(dlg.FileName, Word.WdSaveFormat.wdFormatPDF);
-                    printWord.app.Quit(Word.WdSaveOptions.wdDoNotSaveChanges);
+                    try
+                    {
+                        ExportContent();
+                        printWord.doc.SaveAs2(dlg.FileName, Word.WdSaveFormat.wdFormatPDF);
+                    }
+                    finally
+                    {
+                        printWord.app.Quit(Word.WdSaveOptions.wdDoNotSaveChanges);
+                    }
                     Process.Start(new ProcessStartInfo(dlg.FileName) { UseShellExecute = true });
                 }
             }
@@ -153,7 +165,7 @@ namespace FRB_BeamBending.ExportFileWord
                 // Extracts the name between the field keyword and its first switch, assuming an
                 // 11-character prefix; codes with no backslash, or too short, are matched on their
                 // full text.
-                if (field.Code.Text.IndexOf("\\") - 12 > 11) codigo = codigo.Substring(11, field.Code.Text.IndexOf("\\") - 12).Trim();
+                if (field.Code.Text.IndexOf("\\") - 12 > 0) codigo = codigo.Substring(11, field.Code.Text.IndexOf("\\") - 12).Trim();
 
                 if (Values.ContainsKey(codigo))
                 {
