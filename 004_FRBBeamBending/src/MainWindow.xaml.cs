@@ -719,9 +719,16 @@ namespace FRB_BeamBending
         {
             if (NameFile != null)
             {
-                SaveDataBin Save = new SaveDataBin();
-                Save.SaveData(NameFile);
-                MessageBox.Show("Your changes were saved into the program", "FRP Beam", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                try
+                {
+                    SaveDataBin Save = new SaveDataBin();
+                    Save.SaveData(NameFile);
+                    MessageBox.Show("Your changes were saved into the program", "FRP Beam", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                }
+                catch (System.IO.IOException ex)
+                {
+                    MessageBox.Show(ex.Message, "FRP Beam", MessageBoxButton.OK, MessageBoxImage.Error);
+                }
             }
             else
             {
@@ -742,13 +749,20 @@ namespace FRB_BeamBending
                 if (saveFileDialog.FileName != null)
                 {
                     fileName = saveFileDialog.FileName;
-                    SaveDataBin Save = new SaveDataBin();
-                    Save.SaveData(fileName);
+                    try
+                    {
+                        SaveDataBin Save = new SaveDataBin();
+                        Save.SaveData(fileName);
 
-                    // The name and title change only after the data is written, so a failed write
-                    // leaves the old file as the target.
-                    NameFile = fileName;
-                    this.Title = NameFile;
+                        // The name and title change only after the data is written, so a failed write
+                        // leaves the old file as the target.
+                        NameFile = fileName;
+                        this.Title = NameFile;
+                    }
+                    catch (System.IO.IOException ex)
+                    {
+                        MessageBox.Show(ex.Message, "FRP Beam", MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
                 }
             }
         }
@@ -770,32 +784,40 @@ namespace FRB_BeamBending
             MessageBoxResult SaveMessenge = MessageBox.Show("Do you want to save your changes?", "FRP Beam", MessageBoxButton.YesNoCancel, MessageBoxImage.Question, MessageBoxResult.Yes);
             if (SaveMessenge == MessageBoxResult.Yes)
             {
-                if (NameFile != null)
+                try
                 {
-                    SaveDataBin Save = new SaveDataBin();
-                    Save.SaveData(NameFile);
-                }
-                else
-                {
-                    string filePath;
-
-                    SaveFileDialog saveFileDialog = new SaveFileDialog();
-                    saveFileDialog.Filter = "File|*.BeamFRP"; // Type file
-                    saveFileDialog.Title = "Save file...";
-
-                    // For an unsaved project, cancelling the file dialog cancels the close, so
-                    // choosing Yes never discards the data silently.
-                    if (saveFileDialog.ShowDialog() == true)
+                    if (NameFile != null)
                     {
-                        if (saveFileDialog.FileName != null)
-                        {
-                            filePath = saveFileDialog.FileName;
-                            SaveDataBin Save = new SaveDataBin();
-                            Save.SaveData(filePath);
-                        }
+                        SaveDataBin Save = new SaveDataBin();
+                        Save.SaveData(NameFile);
                     }
                     else
-                        e.Cancel = true;
+                    {
+                        string filePath;
+
+                        SaveFileDialog saveFileDialog = new SaveFileDialog();
+                        saveFileDialog.Filter = "File|*.BeamFRP"; // Type file
+                        saveFileDialog.Title = "Save file...";
+
+                        // For an unsaved project, cancelling the file dialog cancels the close, so
+                        // choosing Yes never discards the data silently.
+                        if (saveFileDialog.ShowDialog() == true)
+                        {
+                            if (saveFileDialog.FileName != null)
+                            {
+                                filePath = saveFileDialog.FileName;
+                                SaveDataBin Save = new SaveDataBin();
+                                Save.SaveData(filePath);
+                            }
+                        }
+                        else
+                            e.Cancel = true;
+                    }
+                }
+                catch (System.IO.IOException ex)
+                {
+                    MessageBox.Show(ex.Message, "FRP Beam", MessageBoxButton.OK, MessageBoxImage.Error);
+                    e.Cancel = true;
                 }
             }
             else if (SaveMessenge == MessageBoxResult.No)

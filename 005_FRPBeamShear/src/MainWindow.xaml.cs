@@ -354,9 +354,16 @@ namespace FRP_BeamShear
         {
             if (NameFile != null)
             {
-                SaveDataBin saveDataBin = new SaveDataBin();
-                saveDataBin.SaveData(NameFile);
-                MessageBox.Show("Your changes were saved into the program", "FRP Beam", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                try
+                {
+                    SaveDataBin saveDataBin = new SaveDataBin();
+                    saveDataBin.SaveData(NameFile);
+                    MessageBox.Show("Your changes were saved into the program", "FRP Beam", MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                }
+                catch (IOException ex)
+                {
+                    MessageBox.Show(ex.Message, "FRP Beam", MessageBoxButton.OK, MessageBoxImage.Error);
+                }
             }
             else { menuSaveAs_Click(sender, e); }
         }
@@ -370,12 +377,19 @@ namespace FRP_BeamShear
                 if (saveFileDialog.FileName != null)
                 {
                     string fileName = saveFileDialog.FileName;
-                    SaveDataBin saveDataBin = new SaveDataBin();
-                    saveDataBin.SaveData(fileName);
+                    try
+                    {
+                        SaveDataBin saveDataBin = new SaveDataBin();
+                        saveDataBin.SaveData(fileName);
 
-                    // After a successful Save As, later Save and Default calls use the new path.
-                    NameFile = fileName;
-                    Title = NameFile;
+                        // After a successful Save As, later Save and Default calls use the new path.
+                        NameFile = fileName;
+                        Title = NameFile;
+                    }
+                    catch (IOException ex)
+                    {
+                        MessageBox.Show(ex.Message, "FRP Beam", MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
                 }
             }
         }
@@ -392,26 +406,34 @@ namespace FRP_BeamShear
             MessageBoxResult result = MessageBox.Show("Do you want to save your changes?", "FRP Beam", MessageBoxButton.YesNoCancel, MessageBoxImage.Question, MessageBoxResult.Yes);
             if (result == MessageBoxResult.Yes)
             {
-                if (NameFile != null)
+                try
                 {
-                    SaveDataBin saveDataBin = new SaveDataBin();
-                    saveDataBin.SaveData(NameFile);
-                }
-                else
-                {
-                    SaveFileDialog saveFileDialog = new SaveFileDialog();
-                    saveFileDialog.Filter = "File|*.BeamShearFRP";
-                    saveFileDialog.Title = "Save file...";
-                    if (saveFileDialog.ShowDialog() == true)
+                    if (NameFile != null)
                     {
-                        if (saveFileDialog.FileName != null)
-                        {
-                            string fileName = saveFileDialog.FileName;
-                            SaveDataBin saveDataBin = new SaveDataBin();
-                            saveDataBin.SaveData(fileName);
-                        }
+                        SaveDataBin saveDataBin = new SaveDataBin();
+                        saveDataBin.SaveData(NameFile);
                     }
-                    else { e.Cancel = true; }
+                    else
+                    {
+                        SaveFileDialog saveFileDialog = new SaveFileDialog();
+                        saveFileDialog.Filter = "File|*.BeamShearFRP";
+                        saveFileDialog.Title = "Save file...";
+                        if (saveFileDialog.ShowDialog() == true)
+                        {
+                            if (saveFileDialog.FileName != null)
+                            {
+                                string fileName = saveFileDialog.FileName;
+                                SaveDataBin saveDataBin = new SaveDataBin();
+                                saveDataBin.SaveData(fileName);
+                            }
+                        }
+                        else { e.Cancel = true; }
+                    }
+                }
+                catch (IOException ex)
+                {
+                    MessageBox.Show(ex.Message, "FRP Beam", MessageBoxButton.OK, MessageBoxImage.Error);
+                    e.Cancel = true;
                 }
             }
             else if (result == MessageBoxResult.No)

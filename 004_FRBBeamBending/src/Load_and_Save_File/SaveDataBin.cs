@@ -26,6 +26,7 @@ namespace FRB_BeamBending.Load_and_Save_File
                 }
                 catch (IOException)
                 {
+                    throw;
                 }
                 break;
             } while (true);
