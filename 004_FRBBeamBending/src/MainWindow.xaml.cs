@@ -358,7 +358,7 @@ namespace FRB_BeamBending
             if (e.Key == Key.Return)
             {
                 // The count box is read from its text here, not from the bound value.
-                if (int.Parse(txtNumberAs11.Text) > 0)
+                if (int.TryParse(txtNumberAs11.Text, out int count) && count > 0)
                     cmbDiameterAs12.Focus();
                 else
                     cmbDiameterAs21.Focus();
