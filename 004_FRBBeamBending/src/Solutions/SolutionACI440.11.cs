@@ -80,7 +80,7 @@ namespace FRB_BeamBending.Solutions
                     C5C = -ece * Efd * Af * h;
 
                     // Nghiệm của phương trình khi trục trung hòa nằm trong sườn
-                    xC = (-C4C - Math.Sqrt(Math.Pow(C4C, 2) - 4 * C1C * C5C)) / (2 * C1C);
+                    xC = (-C4C + Math.Sqrt(Math.Pow(C4C, 2) - 4 * C1C * C5C)) / (2 * C1C);
 
                     // The web root replaces the flange root; x is kept only so the report can show
                     // the rejected first trial.
@@ -237,7 +237,7 @@ namespace FRB_BeamBending.Solutions
                     C5C = -ece * (Es * Asc * dsc + Efd * Af * h);
 
                     // Nghiệm của phương trình khi trục trung hòa nằm trong sườn
-                    xC = (-C4C - Math.Sqrt(Math.Pow(C4C, 2) - 4 * C1C * C5C)) / (2 * C1C);
+                    xC = (-C4C + Math.Sqrt(Math.Pow(C4C, 2) - 4 * C1C * C5C)) / (2 * C1C);
 
                     c = xC;
                 }
