@@ -353,30 +353,30 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t  \tε_sc\t= ε_cf x (1 - d_sc / c)\n");
                     PresentCalculation.AppendFormat("\t  \t    \t= {0} x (1 - {1} / {2})\n", ef.ToString("f4"), dsc.ToString("f0"), c.ToString("f0"));
                     PresentCalculation.AppendFormat("\t  \t    \t= {0}\n", esc.ToString("f4"));
-                    if (esc >= fsd / Es)
+                    if (esc >= fyk / Es)
                     {
-                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} ≥ f_sd / E_s = {1}\n", esc.ToString("f4"), (fsd / Es).ToString("f4"));
-                        PresentCalculation.AppendFormat("\tSo, failure in laminate with yielding in the compression steel reinforcement.");
+                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} ≥ f_yk / E_s = {1}\n", esc.ToString("f4"), (fyk / Es).ToString("f4"));
+                        PresentCalculation.AppendFormat("\tSo, {0} with yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
                         // The CheckYield flag marks which outcome was expected: a result that
                         // matches it is coloured green, one that does not is coloured red.
                         if (CheckYield) PresentCalculation.AppendFormat("\bg\n");
                         else PresentCalculation.AppendFormat("\br\n");
                         // PresentResult[2] is written only when the report is being built.
                         // Otherwise it keeps whatever value it held before.
-                        PresentResult[2] = string.Format("Failure in laminate with yielding in the compression steel reinforcement.");
+                        PresentResult[2] = string.Format("{0} with yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
                     }
                     else 
                     {
-                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} < f_sd / E_s = {1}\n", esc.ToString("f4"), (fsd / Es).ToString("f4"));
-                        PresentCalculation.AppendFormat("\tSo, failure in laminate without yielding in the compression steel reinforcement.");
+                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} < f_yk / E_s = {1}\n", esc.ToString("f4"), (fyk / Es).ToString("f4"));
+                        PresentCalculation.AppendFormat("\tSo, {0} without yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
                         if (CheckYield) PresentCalculation.AppendFormat("\br\n");
                         else PresentCalculation.AppendFormat("\bg\n");
-                        PresentResult[2] = string.Format("Failure in laminate without yielding in the compression steel reinforcement.");
+                        PresentResult[2] = string.Format("{0} without yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
                     }
                 }
                 // Yield is judged here independently of the report branch, so the returned value
                 // is the same with or without ContentCalculation.
-                if (esc >= fsd / Es) return true;
+                if (esc >= fyk / Es) return true;
                 return false;
             }
         }
