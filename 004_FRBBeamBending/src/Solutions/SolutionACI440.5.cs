@@ -243,9 +243,9 @@ namespace FRB_BeamBending.Solutions
                         else
                         {
                             // When Step13 fails, the search ends if Step9 fails or c falls outside
-                            // the section depth (0 < c ≤ h). A thicker strip is then not tried,
-                            // because the concrete limit is taken as governing.
-                            if (!Step9() || c <= 0 || c > h)
+                            // the section depth (0 < c ≤ h), or at 5 mm. A thicker strip is then not
+                            // tried, because the concrete limit is taken as governing.
+                            if (!Step9() || c <= 0 || c > h || tfmin >= 5)
                             {
                                 PresentWarning.Append("The stress level in concrete is not within the recommended limit.\u0008r\n");
                                 PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength.\u0008r");
@@ -255,7 +255,7 @@ namespace FRB_BeamBending.Solutions
                             }
 
                             // Step13 failed but the concrete checks held, so the next thickness is
-                            // tried.
+                            // tried until 5 mm is reached.
                             i++;
                             continue;
                         }
