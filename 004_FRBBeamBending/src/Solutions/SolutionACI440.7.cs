@@ -128,6 +128,13 @@ namespace FRB_BeamBending.Solutions
                                         }
                                     }
                                 }
+                                else if (tfm >= 5)
+                                {
+                                    PresentWarning.Append("The stress level in concrete is not within the recommended limit.\br\n");
+                                    PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength.\br");
+                                    CheckWarning = false;
+                                    break;
+                                }
                             }
                             else
                             {
@@ -155,6 +162,13 @@ namespace FRB_BeamBending.Solutions
                                             break;
                                         }
                                     }
+                                }
+                                else if (tfm >= 5)
+                                {
+                                    PresentWarning.Append("The stress level in concrete is not within the recommended limit.\br\n");
+                                    PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength.\br");
+                                    CheckWarning = false;
+                                    break;
                                 }
                             }
                         }
