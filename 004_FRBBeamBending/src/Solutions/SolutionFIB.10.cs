@@ -19,6 +19,7 @@ namespace FRB_BeamBending.Solutions
                 // The starting guess is 0.20 x d_st, for example 0.2 x 500 = 100 mm. The report
                 // echoes this value, so changing the factor also needs the "0.20" text changed.
                 c = 0.2 * dst;
+                double lo = 0, hi = h;
                 int cnt = 1;
                 // Aw, Bw and Cw start at zero because they are only set when the neutral axis
                 // falls below the flange. They are still passed to the report on other passes.
@@ -183,13 +184,14 @@ namespace FRB_BeamBending.Solutions
                     // the strains. c then takes the newest solution, and the loop ends before cnt
                     // is advanced.
                     if (Math.Abs(x - c_1) < 1) { c = x; break; }
-                    // The second pass uses the raw solution. Later passes are damped: a result
-                    // above 0.45 d_st is halved, otherwise it is averaged with the previous depth.
-                    // For example, with d_st = 500, x = 260 exceeds 225, so c = 130; with x = 180
-                    // and c_1 = 140, c = 160.
+                    // The second pass uses the raw solution. Later passes are damped: the result
+                    // is averaged with the previous depth, e.g. x = 180 and c_1 = 140 give c = 160.
+                    // lo and hi bracket the equilibrium: a guess below it solves to a deeper depth, one above it to a
+                    // shallower one. A step that leaves the bracket bisects it instead, so the loop closes.
+                    if (x > c_1) lo = c_1; else hi = c_1;
                     if (cnt < 2) c = x;
-                    else if (x > 0.45 * dst) c = x / 2;
                     else c = (c_1 + x) / 2;
+                    if (!(c > lo && c < hi)) c = (lo + hi) / 2;
                     cnt++;
                 }
                 // The closing summary reprints the equation from the final pass. A, B, C and Aw,
