@@ -25,7 +25,7 @@ namespace FRB_BeamBending.Solutions
                 dg = 0.4;
 
                 double a1I, b1I, c1I, c1I1;
-                a1I = 0.85 * psi * fcd * b;
+                a1I = 0.85 * psi * fcd * bf;
                 b1I = Asc * fyk - Ast * fsd + (ece + eo) * Efd * Af;
                 c1I = -ece * Efd * Af * h;
                 // With positive section and material inputs, a1I is positive and c1I is negative,
@@ -38,7 +38,7 @@ namespace FRB_BeamBending.Solutions
                 b1II = 0d;
                 c1II = 0d;
                 c1II2 = 0d;
-                // The first quadratic assumes a rectangular compression zone of web width b. If
+                // The first quadratic assumes a rectangular compression zone of flange width bf. If
                 // its root is deeper than the flange (c > hf), the system is solved again with the
                 // flange overhang included. When c equals hf exactly, the first root is kept.
                 if (c1I1 <= hf)
@@ -53,7 +53,7 @@ namespace FRB_BeamBending.Solutions
                     // the linear coefficient.
                     b1II = 0.85 * psi * fcd * (bf * hf - b * hf) + Asc * fsd - Ast * fsd + (ece + eo) * Efd * Af;
                     c1II = -ece * Efd * Af * h;
-                    c1II2 = (-b1II - Math.Sqrt(Math.Pow(b1II, 2) - 4 * a1II * c1II)) / (2 * a1II);
+                    c1II2 = (-b1II + Math.Sqrt(Math.Pow(b1II, 2) - 4 * a1II * c1II)) / (2 * a1II);
                     c = c1II2;
                 }
 
@@ -138,7 +138,7 @@ namespace FRB_BeamBending.Solutions
                 ece = ec;
 
                 double a2I, b2I, c2I, c2I1;
-                a2I = 0.85 * psi * fcd * b;
+                a2I = 0.85 * psi * fcd * bf;
                 // The compression steel is kept elastic. Its force ece * Es * Asc * (c - dsc) / c
                 // becomes linear in c once the equation is multiplied through by c. That is why
                 // its stiffness term appears here and its dsc term appears in c2I.
@@ -166,7 +166,7 @@ namespace FRB_BeamBending.Solutions
                     a2II = 0.85 * psi * fcd * b;
                     b2II = 0.85 * psi * fcd * (bf * hf - b * hf) + ece * Es * Asc - Ast * fsd + (ece + eo) * Efd * Af;
                     c2II = -ece * (Es * Asc * dsc + Efd * Af * h);
-                    c2II2 = (-b2II - Math.Sqrt(Math.Pow(b2II, 2) - 4 * a2II * c2II)) / (2 * a2II);
+                    c2II2 = (-b2II + Math.Sqrt(Math.Pow(b2II, 2) - 4 * a2II * c2II)) / (2 * a2II);
                     c = c2II2;
                 }
 
