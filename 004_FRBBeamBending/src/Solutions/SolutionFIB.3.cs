@@ -179,8 +179,15 @@ namespace FRB_BeamBending.Solutions
 
                         // This is reached when the chosen Step13 check fails in the Step8 branch,
                         // or after the extra increments above. When Step13I or Step13II fails, TF
-                        // is raised by one step of 0.05 mm and retried. There is no 5.0 mm limit
-                        // on that path.
+                        // is raised by one step of 0.05 mm and retried, up to the same 5.0 mm
+                        // limit.
+                        if (TF >= 5.0)
+                        {
+                            PresentWarning.Append(@"The stress level in concrete is not within the recommended limit." + '\u0008' + 'r' + '\n');
+                            PresentWarning.Append(@"There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength." + '\u0008' + 'r');
+                            CheckWarning = false;
+                            break;
+                        }
                         k++;
                         continue;
                     }
