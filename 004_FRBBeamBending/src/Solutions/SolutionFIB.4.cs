@@ -160,6 +160,7 @@ namespace FRB_BeamBending.Solutions
                 // Start the iteration at 0.2 x d_st; the printed report states this same start
                 // value, so both must change together.
                 c = 0.2 * dst;
+                double lo = 0, hi = h;
                 int No = 1;
                 while (true)
                 {
@@ -256,8 +257,7 @@ namespace FRB_BeamBending.Solutions
                         // The column widths here must stay aligned with the header row above.
                         PresentCalculation.AppendFormat("\t{0,12:00}{1,12:0}{2,12:0.00}{3,12:0.00}{4,12:0.0000}{5,12:0.00}{6,12:0.0000}{7,12:0.0000}{8,13:0}\n", No, Ratio1, psi, dg, est, fsd, ece, efe, Ratio2);
                     }
-                    // Converged when two successive depths differ by less than 1 mm. There is no
-                    // iteration limit, so inputs that never settle keep the loop running forever.
+                    // Converged when two successive depths differ by less than 1 mm.
                     if (Math.Abs(Ratio2 - Ratio1) < 1)
                     {
                         c = Ratio2;
@@ -265,13 +265,13 @@ namespace FRB_BeamBending.Solutions
                     }
                     else
                     {
-                        // The first pass takes the new value directly. Later passes halve an
-                        // estimate above 0.45 d_st, otherwise they average the old and new values
-                        // to damp oscillation.
+                        // The first pass takes the new value directly. Later passes average the old
+                        // and new values to damp oscillation. lo and hi bracket the equilibrium: a guess below it solves to a deeper depth, one above it to a
+                        // shallower one. A step that leaves the bracket bisects it instead, so the loop closes.
+                        if (Ratio2 > Ratio1) lo = Ratio1; else hi = Ratio1;
                         if (No < 2) c = Ratio2;
-                        else if (Ratio2 > 0.45 * dst) c = Ratio2 / 2;
-                        else
-                            c = (Ratio1 + Ratio2) / 2;
+                        else c = (Ratio1 + Ratio2) / 2;
+                        if (!(c > lo && c < hi)) c = (lo + hi) / 2;
                     }
                     No++;
                 }
@@ -300,6 +300,7 @@ namespace FRB_BeamBending.Solutions
                 // follows from its strain, not from fyk.
                 c = 0.2 * dst;
                 double aA, bB, cC;
+                double lo = 0, hi = h;
                 int No = 1;
                 while (true)
                 {
@@ -400,7 +401,7 @@ namespace FRB_BeamBending.Solutions
                         }
                         PresentCalculation.AppendFormat("\t{0,12:00}{1,12:0}{2,12:0.00}{3,12:0.00}{4,12:0.0000}{5,12:0.00}{6,12:0.0000}{7,12:0.0000}{8,12:0}{9,12:0}{10,12:0}{11,12:0}\n", No, Ratio1, psi, dg, est, fsd, ece, efe, aA, bB, cC, Ratio2);
                     }
-                    // Same 1 mm tolerance and same lack of an iteration limit as Step9.
+                    // Same 1 mm tolerance and update rule as Step9.
                     if (Math.Abs(Ratio2 - Ratio1) < 1)
                     {
                         c = Ratio2;
@@ -408,10 +409,10 @@ namespace FRB_BeamBending.Solutions
                     }
                     else
                     {
+                        if (Ratio2 > Ratio1) lo = Ratio1; else hi = Ratio1;
                         if (No < 2) c = Ratio2;
-                        else if (Ratio2 > 0.45 * dst) c = Ratio2 / 2;
-                        else
-                            c = (Ratio1 + Ratio2) / 2;
+                        else c = (Ratio1 + Ratio2) / 2;
+                        if (!(c > lo && c < hi)) c = (lo + hi) / 2;
                     }
                     No++;
                 }
