@@ -14,7 +14,7 @@ namespace FRB_BeamBending.Solutions
             /// <summary>
             /// Solves the doubly reinforced section for the case where the concrete reaches its
             /// limiting strain and the compression steel is taken at yield (A_sc x f_yk). It sets
-            /// c, efe, est and fsd, then returns whether the compression steel strain reaches fsd /
+            /// c, efe, est and fsd, then returns whether the compression steel strain reaches f_yk /
             /// E_s. A true result confirms the yield assumption this step started from.
             /// </summary>
             private bool Step11(bool ContentCalculation = false)
@@ -180,14 +180,14 @@ namespace FRB_BeamBending.Solutions
             /// <summary>
             /// This is the capacity when the laminate governs and the compression steel yields.
             /// Moments are taken about δ_G x c, the line of the concrete resultant. The compression
-            /// steel term uses fsd, the tension steel stress, as the compression stress. Dividing
+            /// steel term uses f_yk, the yield stress, as the compression stress. Dividing
             /// by 10^6 converts Nmm to kNm; for example, 250,000,000 Nmm gives 250.00 kNm.
             /// </summary>
             private bool Step13I(bool ContentCalculation = false)
             {
                 //Step 13.I: Flexural capacity after strenghthening in case failure in laminate with yielding the compression steel reinforcement
 
-                Mrd = (Asc * fsd * (dg * c - dsc) + Ast * fsd * (dst - dg * c) + efe * Efd * Af * (h - dg * c)) / Math.Pow(10, 6);
+                Mrd = (Asc * fyk * (dg * c - dsc) + Ast * fsd * (dst - dg * c) + efe * Efd * Af * (h - dg * c)) / Math.Pow(10, 6);
 
                 // The report text is written only when requested, but the comparison against Mrq
                 // below always runs.
@@ -195,8 +195,8 @@ namespace FRB_BeamBending.Solutions
                 {
                     PresentCalculation.AppendFormat("\nSTEP 13.I: FLEXURAL CAPACITY AFTER STRENGTHENING IN CASE FAILURE IN LAMINATE WITH YIELDING IN THE COMPRESSION STEEL REINFORCEMENT:\u0008b\n");
                     PresentCalculation.AppendFormat("\tDesign bending moment capacity:\n");
-                    PresentCalculation.AppendFormat("\t\tM_rd\t= A_sc x f_sd x (δ_G x c - d_sc) + A_st x f_sd x (d_st - δ_G x c) + ε_f x E_f x A_f x (h - δ_G x c)\n");
-                    PresentCalculation.AppendFormat("\t\t    \t= {0} x {1} x ({10} x {2} - {3}) + {4} x {0} x ({5} - {10} x {2}) + {6} x {7} x {8} x ({9} - {10} x {2})\n", Asc.ToString("f0"), fsd.ToString("f0"), c.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), dst.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h, dg.ToString("f2"));
+                    PresentCalculation.AppendFormat("\t\tM_rd\t= A_sc x f_yk x (δ_G x c - d_sc) + A_st x f_sd x (d_st - δ_G x c) + ε_f x E_f x A_f x (h - δ_G x c)\n");
+                    PresentCalculation.AppendFormat("\t\t    \t= {0} x {11} x ({10} x {2} - {3}) + {4} x {1} x ({5} - {10} x {2}) + {6} x {7} x {8} x ({9} - {10} x {2})\n", Asc.ToString("f0"), fsd.ToString("f0"), c.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), dst.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h, dg.ToString("f2"), fyk.ToString("f0"));
                     PresentCalculation.AppendFormat("\t\t    \t= {0} (Nmm) = {1} (kNm)\n", (Mrd * Math.Pow(10, 6)).ToString("f0"), Mrd.ToString("f2"));
 
                     CheckMrd(Mrd);
@@ -243,14 +243,14 @@ namespace FRB_BeamBending.Solutions
             {
                 //Step 13.III: Flexural capacity after strenghthening in case crushing of concrete with yielding the compression steel reinforcement
                 
-                Mrd = (Asc * fsd * (dg * c - dsc) + Ast * fsd * (dst - dg * c) + ((h - c) / c * ece - eo) * Efd * Af * (h - dg * c)) / Math.Pow(10, 6);
+                Mrd = (Asc * fyk * (dg * c - dsc) + Ast * fsd * (dst - dg * c) + ((h - c) / c * ece - eo) * Efd * Af * (h - dg * c)) / Math.Pow(10, 6);
 
                 if (ContentCalculation)
                 {
                     PresentCalculation.AppendFormat("\nSTEP 13.III: FLEXURAL CAPACITY AFTER STRENGTHENING IN CASE CRUSHING OF CONCRETE WITH YIELDING IN THE COMPRESSION STEEL REINFORCEMENT:\u0008b\n");
                     PresentCalculation.AppendFormat("\tDesign bending moment capacity:\n");
-                    PresentCalculation.AppendFormat("\t\tM_rd\t= A_sc x f_sd x (δ_G x c - d_sc) + A_st x f_sd x (d_st - δ_G x c)\n\t\t\t+ [(h - c) / c x ε_c - ε_o] x E_f x A_f x (h - δ_G x c)\n");
-                    PresentCalculation.AppendFormat("\t\t    \t= {0} x {1} x ({11} x {2} - {3}) + {4} x {1} x ({5} - {11} x {2})\n\t\t\t+ [({6} - {2}) / {2} x {7} - {8}] x {9} x {10} x ({6} - {11} x {2})\n", Asc.ToString("f0"), fsd.ToString("f0"), c.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), dst.ToString("f0"), h, ece.ToString("f4"), eo.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), dg.ToString("f2"));
+                    PresentCalculation.AppendFormat("\t\tM_rd\t= A_sc x f_yk x (δ_G x c - d_sc) + A_st x f_sd x (d_st - δ_G x c)\n\t\t\t+ [(h - c) / c x ε_c - ε_o] x E_f x A_f x (h - δ_G x c)\n");
+                    PresentCalculation.AppendFormat("\t\t    \t= {0} x {12} x ({11} x {2} - {3}) + {4} x {1} x ({5} - {11} x {2})\n\t\t\t+ [({6} - {2}) / {2} x {7} - {8}] x {9} x {10} x ({6} - {11} x {2})\n", Asc.ToString("f0"), fsd.ToString("f0"), c.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), dst.ToString("f0"), h, ece.ToString("f4"), eo.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), dg.ToString("f2"), fyk.ToString("f0"));
                     PresentCalculation.AppendFormat("\t\t    \t= {0} (Nmm) = {1} (kNm)\n", (Mrd * Math.Pow(10, 6)).ToString("f0"), Mrd.ToString("f2"));
 
                     CheckMrd(Mrd, true);
@@ -405,7 +405,7 @@ namespace FRB_BeamBending.Solutions
             }
 
             /// <summary>
-            /// This decides whether the compression steel has reached fsd / E_s. With Status true,
+            /// This decides whether the compression steel has reached f_yk / E_s. With Status true,
             /// the top fibre strain comes back from the laminate strain, the laminate-governed
             /// mode. With Status false, it is ε_c, the crushing mode. CheckYield only chooses which
             /// outcome is coloured as expected; it does not change the result.
@@ -447,34 +447,33 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t  \t    \t= {0} x (1 - {1} / {2})\n", ecf.ToString("f4"), dsc.ToString("f0"), c.ToString("f0"));
                     PresentCalculation.AppendFormat("\t  \t    \t= {0}\n", esc.ToString("f4"));
 
-                    // The yield strain threshold is fsd / E_s, using the current tension steel
-                    // stress rather than f_yk. A lower fsd therefore makes yielding easier to
-                    // report.
-                    if (esc >= fsd / Es)
+                    // The yield strain threshold is f_yk / E_s, the yield strain of the
+                    // compression steel.
+                    if (esc >= fyk / Es)
                     {
-                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} ≥ f_sd / E_s = {1}\n", esc.ToString("f4"), (fsd / Es).ToString("f4"));
-                        PresentCalculation.AppendFormat("\tSo, failure in laminate with yielding in the compression steel reinforcement.");
+                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} ≥ f_yk / E_s = {1}\n", esc.ToString("f4"), (fyk / Es).ToString("f4"));
+                        PresentCalculation.AppendFormat("\tSo, {0} with yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
                         if (CheckYield) PresentCalculation.AppendFormat("\u0008g\n");
                         else PresentCalculation.AppendFormat("\u0008r\n");
 
                         // The result summary in slot 2 is set only when report text is requested,
                         // so a run without content leaves it unchanged.
-                        PresentResult[2] = String.Format("Failure in laminate with yielding in the compression steel reinforcement.");
+                        PresentResult[2] = String.Format("{0} with yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
                     }
                     else
                     {
-                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} < f_sd / E_s = {1}\n", esc.ToString("f4"), (fsd / Es).ToString("f4"));
-                        PresentCalculation.AppendFormat("\tSo, failure in laminate without yielding in the compression steel reinforcement.");
+                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} < f_yk / E_s = {1}\n", esc.ToString("f4"), (fyk / Es).ToString("f4"));
+                        PresentCalculation.AppendFormat("\tSo, {0} without yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
                         if (CheckYield) PresentCalculation.AppendFormat("\u0008r\n");
                         else PresentCalculation.AppendFormat("\u0008g\n");
 
-                        PresentResult[2] = String.Format("Failure in laminate without yielding in the compression steel reinforcement.");
+                        PresentResult[2] = String.Format("{0} without yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
                     }
                 }
 
                 // The return value repeats the report comparison so callers get the same answer
                 // without content.
-                if (esc >= fsd / Es) return true;
+                if (esc >= fyk / Es) return true;
                 else return false;
             }
 
