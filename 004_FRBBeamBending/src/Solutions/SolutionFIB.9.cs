@@ -156,14 +156,11 @@ namespace FRB_BeamBending.Solutions
                 // The iteration starts from c = 0.20·dst; e.g. dst = 500 mm gives a first guess of
                 // 100 mm, refined until the equilibrium depth c2 agrees with it.
                 c = 0.20 * dst;//Section 4.1 step 1: Assume c value
-                List<double> List_c = new List<double>();
+                double lo = 0, hi = h;
                 int I = 1;
                 while (true)
                 {
                     double c1 = c;
-                    // Every guess is recorded so the stall check can compare the new guess with
-                    // the one before the current one.
-                    List_c.Add(c1);
                     ece = (efe + eo) * (c1 / (h - c1));
                     // Strains come from a linear profile fixed at the laminate, which is at depth
                     // h with strain efe + eo; the steel at dst is scaled by (dst - c) / (h - c).
@@ -276,28 +273,13 @@ namespace FRB_BeamBending.Solutions
                     else
                     {
                         // On the first round the equilibrium result is taken directly; averaging
-                        // with the previous guess only begins from the second round.
-                        if (I < 2)
-                            c = c2;
-                        else
-                        {
-                            // When the equilibrium depth exceeds 0.45·dst the next guess is halved
-                            // instead of averaged, pulling c back toward a shallower axis; e.g.
-                            // dst = 500 and c2 = 260 gives c = 130.
-                            if (c2 > 0.45 * dst) c = c2 / 2;
-                            else
-                            {
-                                c = (c1 + c2) / 2;
-                                // List_c[I - 2] is the guess from the previous round; if the new
-                                // average lands within 0.01 mm of it the loop is cycling, so it
-                                // stops and keeps the current guess c1.
-                                if (Math.Abs(List_c[I - 2] - c) < 0.01)//No progress in operation, terminate operation, pick state before operation
-                                {
-                                    c = c1;
-                                    break;
-                                }
-                            }
-                        }
+                        // with the previous guess only begins from the second round. lo and hi
+                        // bracket the equilibrium: a guess below it solves to a deeper depth, one above it to a
+                        // shallower one. A step that leaves the bracket bisects it instead, so the loop closes.
+                        if (c2 > c1) lo = c1; else hi = c1;
+                        if (I < 2) c = c2;
+                        else c = (c1 + c2) / 2;
+                        if (!(c > lo && c < hi)) c = (lo + hi) / 2;
                     }
                     I++;
                 }
