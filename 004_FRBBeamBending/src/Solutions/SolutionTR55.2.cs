@@ -378,8 +378,12 @@ namespace FRB_BeamBending.Solutions
                         }
                         // This is reached when a branch neither breaks nor continues, for example
                         // when Step13I or Step13II returns false. In that case the next thickness
-                        // is tried, and there is no 5.0 mm cap on this route.
-                        i = i + 1;
+                        // is tried, up to the same 5.0 mm limit as the other routes.
+                        if (TempThickFRP < 5.0) { i = i + 1; continue; }
+                        PresentWarning.Append("The stress level in concrete is not within the recommended limit." + "\b" + "r\n");
+                        PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength." + "\b" + "r");
+                        CheckWarning = false;
+                        break;
                     }
                 }
                 else
