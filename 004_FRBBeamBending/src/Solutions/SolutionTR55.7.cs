@@ -200,7 +200,14 @@ namespace FRB_BeamBending.Solutions
                             }
                         }
                         // Reached when Step14 failed with t below 5, or when Step13I or Step13II
-                        // returned false. In those cases the next thickness is tried.
+                        // returned false. In those cases the next thickness is tried, up to 5 mm.
+                        if (t >= 5)
+                        {
+                            PresentWarning.Append("The stress level in concrete is not within the recommended limit.\br\n");
+                            PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength.\br");
+                            CheckWarning = false;
+                            break;
+                        }
                         i++;
                     }
                 }
