@@ -141,7 +141,7 @@ namespace FRB_BeamBending.Solutions
                         this.PresentCalculation.AppendFormat("\tChecking assumption that the neutral axis was in the flange was not correct:\n");
                         this.PresentCalculation.AppendFormat("\t\tx_n = {1} (mm) > h_f = {0} (mm)\n", hf, tempxn.ToString("f0"));
                         this.PresentCalculation.AppendFormat("\tSo,\tρ_fn\t= [0.6 x f_cc x x_n / d_st + 0.6 x f_cc x (b_f x h_f - b_w x h_f) / (b_w x d_st) - ρ_st x f_sd + ρ_sc x ε_sc x E_s] / (ε_f x E_f)\n");
-                        this.PresentCalculation.AppendFormat("\t   \t    \t= [0.6 x {0} x {4} / {5} + 0.6 x {0} x ({1} x {2} - {3} x {2}) / ({3} x {5}) - {5} x {6} + {7} x {8} x {9}] / ({10} x {11})\n",
+                        this.PresentCalculation.AppendFormat("\t   \t    \t= [0.6 x {0} x {4} / {5} + 0.6 x {0} x ({1} x {2} - {3} x {2}) / ({3} x {5}) - {6} x {7} + {8} x {9} x {10}] / ({11} x {12})\n",
                           this.fcd, this.bf, this.hf, this.b, tempxn.ToString("f0"), this.dst.ToString("f0"), pSt.ToString("f4"), this.fsd.ToString("f0"), pSc.ToString("f4"), tempEsc.ToString("f4"), this.Es.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"));
                         this.PresentCalculation.AppendFormat("\t   \t    \t= {0}\n", pFn.ToString("f4"));
                     }
@@ -287,7 +287,7 @@ namespace FRB_BeamBending.Solutions
                         fcd.ToString("f0"), bf, h, efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), Efd.ToString("f0"), Af.ToString("f0"));
                     this.PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", tempC2.ToString("f0"));
                     this.PresentCalculation.AppendFormat("\t     \tC_3 \t= (ε_f + ε_o) x E_s x A_sc x d_sc + (A_st x f_sd + ε_f x E_f x A_f) x h\n");
-                    this.PresentCalculation.AppendFormat("\t     \t    \t= ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {7} x {8}) x {9}\n",
+                    this.PresentCalculation.AppendFormat("\t     \t    \t= ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {8} x {9}) x {10}\n",
                         efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h);
                     this.PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", tempC3.ToString("f0"));
                     this.PresentCalculation.AppendFormat("\t⇒   \tc   \t= [-C_2 - sqrt(C_2^2 - 4 x C_1 x C_3)] / (2 x C_1)\n");
