@@ -79,6 +79,7 @@ namespace FRB_BeamBending.Variables
             // differ from the bar-derived values.
             this.bs = DataInput.bs;
             this.h = DataInput.h;
+            this.Dstirrup = DataInput.Dstirrup;
 
 
             this.Dia1 = DataInput.Dia1;
