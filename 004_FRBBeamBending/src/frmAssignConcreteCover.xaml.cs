@@ -89,13 +89,17 @@ namespace FRB_BeamBending
             // Setting DialogResult closes the window only after this handler returns, so the rest
             // still runs.
             this.DialogResult = true;
+            if (dgConcreteCover.SelectedCells.Count == 0)
+            {
+                return;
+            }
             DataGridCell dataGridCell = DataGridHelper.GetCell(dgConcreteCover.SelectedCells[0]);
             if(dgConcreteCover.SelectedCells[0].IsValid)
             {
                 // DisplayIndex is stored but Window_Loaded indexes Columns directly; the two match
                 // while columns keep their original order.
                 InputConcCoverMin.IndexColumn = dgConcreteCover.SelectedCells[0].Column.DisplayIndex;
-                InputConcCoverMin.IndexRow = DataGridHelper.GetRowIndex(dataGridCell);
+                InputConcCoverMin.IndexRow = dataGridCell != null ? DataGridHelper.GetRowIndex(dataGridCell) : dgConcreteCover.Items.IndexOf(dgConcreteCover.SelectedCells[0].Item);
                 BeamData.cmin.Input(InputConcCoverMin);
                 // Nominal cover is minimum cover plus 10, e.g. cmin 25 gives cnom 35.
                 BeamData.cnom = BeamData.cmin.cmin + 10;
