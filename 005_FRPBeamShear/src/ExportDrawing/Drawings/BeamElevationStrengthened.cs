@@ -325,9 +325,9 @@ namespace FRP_BeamShear.ExportDrawing.Drawings
             Point[] polyPoint   = new Point[3];
             /// For generation first variable
             int check           = 0;
-            // Finds the first strip whose Dist is at least b. If no strip qualifies, check passes
-            // the array end and IndexOutOfRangeException ends the loop.
-            while (true)
+            // Finds the first strip whose Dist is at least b. If no strip qualifies, the loop ends
+            // with check past the last strip and no leader is drawn.
+            while (check <= FRPElevation.GetUpperBound(0))
             {
                 /// If Dist(FRPElevation[i]) >= b then FRP will be visible in drawing and attention to FRPElevation[n] will be range
                 if (FRPElevation[check].Dist >= b)
