@@ -58,12 +58,18 @@ namespace FRP_BeamShear.ExportFileWord
                 if (dlg.ShowDialog() == true)
                 {
                     printWord = new PrintWord(path, false);
-                    ExportContent();
-                    printWord.doc.SaveAs2(dlg.FileName, WdSaveFormat.wdFormatDocumentDefault);
-                    // The document is already written by SaveAs2; quitting without saving closes
-                    // the hidden instance without a prompt. Skipping this leaves a hidden Word
-                    // process behind.
-                    printWord.app.Quit(WdSaveOptions.wdDoNotSaveChanges);
+                    try
+                    {
+                        ExportContent();
+                        printWord.doc.SaveAs2(dlg.FileName, WdSaveFormat.wdFormatDocumentDefault);
+                    }
+                    finally
+                    {
+                        // The document is already written by SaveAs2; quitting without saving closes
+                        // the hidden instance without a prompt. Skipping this leaves a hidden Word
+                        // process behind.
+                        printWord.app.Quit(WdSaveOptions.wdDoNotSaveChanges);
+                    }
                     Process.Start(new ProcessStartInfo(dlg.FileName) { UseShellExecute = true });
                 }
             }
