@@ -98,6 +98,16 @@ namespace Microsoft.Office.Interop.Word
             this.fields = fields;
         }
 
+        public int Count
+        {
+            get { return this.fields.Count; }
+        }
+
+        public Field this[int Index]
+        {
+            get { return this.fields[Index - 1]; }
+        }
+
         public IEnumerator GetEnumerator()
         {
             return this.fields.GetEnumerator();
@@ -333,14 +343,16 @@ namespace Microsoft.Office.Interop.Word
 
         /// <summary>
         /// True when the range holds Text; with wdReplaceAll, every Text in it becomes Replacement.Text.
+        /// As in Word, "^^" in Text stands for a caret.
         /// </summary>
         public bool Execute(ref object FindText, ref object MatchCase, ref object MatchWholeWord, ref object MatchWildcards,
             ref object MatchSoundsLike, ref object MatchAllWordForms, ref object Forward, ref object Wrap, ref object Format,
             ref object ReplaceWith, ref object Replace, ref object MatchKashida, ref object MatchDiacritics,
             ref object MatchAlefHamza, ref object MatchControl)
         {
-            bool found = this.range.Text.Contains(this.Text);
-            if (found && Replace is WdReplace.wdReplaceAll) this.range.Text = this.range.Text.Replace(this.Text, this.Replacement.Text);
+            string text = this.Text.Replace("^^", "^");
+            bool found = this.range.Text.Contains(text);
+            if (found && Replace is WdReplace.wdReplaceAll) this.range.Text = this.range.Text.Replace(text, this.Replacement.Text);
             return found;
         }
     }

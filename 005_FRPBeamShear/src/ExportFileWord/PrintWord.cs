@@ -32,8 +32,9 @@ namespace FRP_BeamShear.ExportFileWord
 
         public void WriteFields(Dictionary<string, string> Values)
         {
-            foreach (Field field in doc.Fields)
+            for (int i = doc.Fields.Count; i >= 1; i--)
             {
+                Field field = doc.Fields[i];
                 string keyReplace = field.Code.Text;
                 // Takes the text between index 11 and the first backslash as the key. If the
                 // backslash is at 30, the key is the 18 characters from index 11, trimmed. With no
@@ -83,7 +84,7 @@ namespace FRP_BeamShear.ExportFileWord
                 if (index2 <= 0)
                 {
                     Microsoft.Office.Interop.Word.Find fd = rg.Find;
-                    fd.Text = "^";
+                    fd.Text = "^^";
                     fd.Replacement.ClearFormatting();
                     fd.Replacement.Text = "";
                     object replaceAll = WdReplace.wdReplaceAll;
