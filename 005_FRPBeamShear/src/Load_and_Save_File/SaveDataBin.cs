@@ -25,6 +25,7 @@ namespace FRP_BeamShear.Load_and_Save_File
                 }
                 catch (IOException)
                 {
+                    throw;
                 }
 
                 break;
