@@ -374,7 +374,7 @@ namespace FRB_BeamBending
         {
             if (e.Key == Key.Return)
             {
-                if (int.Parse(txtNumberAs12.Text) > 0)
+                if (int.TryParse(txtNumberAs12.Text, out int count) && count > 0)
                     cmbDiameterAs13.Focus();
                 else
                     btnCalAs1.Focus();
@@ -390,7 +390,7 @@ namespace FRB_BeamBending
         {
             if (e.Key == Key.Return)
             {
-                if (int.Parse(txtNumberAs13.Text) > 0)
+                if (int.TryParse(txtNumberAs13.Text, out int count) && count > 0)
                     cmbDiameterAs14.Focus();
                 else
                     btnCalAs1.Focus();
@@ -433,7 +433,7 @@ namespace FRB_BeamBending
         {
             if (e.Key == Key.Return)
             {
-                if (int.Parse(txtNumberAs21.Text) > 0)
+                if (int.TryParse(txtNumberAs21.Text, out int count) && count > 0)
                     cmbDiameterAs22.Focus();
                 else
                     btnAssignMaterialFRP.Focus();
@@ -449,7 +449,7 @@ namespace FRB_BeamBending
         {
             if (e.Key == Key.Return)
             {
-                if (int.Parse(txtNumberAs22.Text) > 0)
+                if (int.TryParse(txtNumberAs22.Text, out int count) && count > 0)
                     cmbDiameterAs23.Focus();
                 else
                     btnCalAs2.Focus();
@@ -465,7 +465,7 @@ namespace FRB_BeamBending
         {
             if (e.Key == Key.Return)
             {
-                if (int.Parse(txtNumberAs23.Text) > 0)
+                if (int.TryParse(txtNumberAs23.Text, out int count) && count > 0)
                     cmbDiameterAs24.Focus();
                 else
                     btnCalAs2.Focus();
