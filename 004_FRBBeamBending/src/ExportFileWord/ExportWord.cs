@@ -159,8 +159,9 @@ namespace FRB_BeamBending.ExportFileWord
         /// <param name="Values">Specify the bookmark name and the value to write</param>
         public void WriteFields(Dictionary<string, string> Values)
         {
-            foreach (Word.Field field in doc.Fields)
+            for (int i = doc.Fields.Count; i >= 1; i--)
             {
+                Word.Field field = doc.Fields[i];
                 string codigo = field.Code.Text;
                 // Extracts the name between the field keyword and its first switch, assuming an
                 // 11-character prefix; codes with no backslash, or too short, are matched on their
@@ -226,7 +227,7 @@ namespace FRB_BeamBending.ExportFileWord
                     // Markers are removed only after every run is formatted, because deleting them
                     // earlier would shift the indexes found above.
                     Word.Find find = range.Find;
-                    find.Text = "^";
+                    find.Text = "^^";
                     find.Replacement.ClearFormatting();
                     find.Replacement.Text = "";
                     object replace = Word.WdReplace.wdReplaceAll;

@@ -38,8 +38,8 @@ namespace FRP_BeamShear.ExportFileWord
                 string keyReplace = field.Code.Text;
                 // Takes the text between index 11 and the first backslash as the key. If the
                 // backslash is at 30, the key is the 18 characters from index 11, trimmed. With no
-                // backslash, or one at index 23 or earlier, the whole code text is the key.
-                if (field.Code.Text.IndexOf("\\") - 12 > 11) keyReplace = field.Code.Text.Substring(11, field.Code.Text.IndexOf("\\") - 12).Trim();
+                // backslash, or one at index 12 or earlier, the whole code text is the key.
+                if (field.Code.Text.IndexOf("\\") - 12 > 0) keyReplace = field.Code.Text.Substring(11, field.Code.Text.IndexOf("\\") - 12).Trim();
 
                 if (Values.ContainsKey(keyReplace))
                 {
