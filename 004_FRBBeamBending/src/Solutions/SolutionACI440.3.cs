@@ -230,7 +230,7 @@ namespace FRB_BeamBending.Solutions
                             PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", B.ToString("f0"));
 
                             PresentCalculation.AppendFormat("\t     \tC_3 \t= (ε_fe + ε_o) x E_s x A_sc x d_sc + (A_st x f_sd + ε_fe x E_f x A_f) x h\n");
-                            PresentCalculation.AppendFormat("\t     \t    \t= ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {7} x {8}) x {9}\n",
+                            PresentCalculation.AppendFormat("\t     \t    \t= ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {8} x {9}) x {10}\n",
                                 efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), dsc.ToString("f0"), 
                                 Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h);
                             PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", C.ToString("f0"));
@@ -273,7 +273,7 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", B.ToString("f0"));
 
                     PresentCalculation.AppendFormat("\t     \tC_3 \t= (ε_fe + ε_o) x E_s x A_sc x d_sc + (A_st x f_sd + ε_fe x E_f x A_f) x h\n");
-                    PresentCalculation.AppendFormat("\t     \t    \t= ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {7} x {8}) x {9}\n",
+                    PresentCalculation.AppendFormat("\t     \t    \t= ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {8} x {9}) x {10}\n",
                         efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), dsc.ToString("f0"),
                         Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h);
                     PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", C.ToString("f0"));

@@ -137,7 +137,7 @@ namespace FRB_BeamBending.Solutions
                                 psi.ToString("f2"), fcd.ToString("f0"), bf, h, efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), Efd.ToString("f0"), Af.ToString("f0"));
                             PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", B.ToString("f0"));
                             PresentCalculation.AppendFormat("\t     \tC_3 \t= (ε_fe + ε_o) x E_s x A_sc x d_sc + (A_st x f_sd + ε_fe x E_f x A_f) x h\n");
-                            PresentCalculation.AppendFormat("\t     \t    \t= ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {7} x {8}) x {9}\n",
+                            PresentCalculation.AppendFormat("\t     \t    \t= ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {8} x {9}) x {10}\n",
                                 efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h);
                             PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", C.ToString("f0"));
                             PresentCalculation.AppendFormat("\t⇒   \tc   \t= [-C_2 - sqrt(C_2^2 - 4 x C_1 x C_3)] / (2 x C_1)\n");
@@ -164,7 +164,7 @@ namespace FRB_BeamBending.Solutions
                                     "0.85", psi.ToString("f2"), fcd.ToString("f0"), b, h, efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), Efd.ToString("f0"), Af.ToString("f0"), bf, hf);
                                 PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", Bw.ToString("f0"));
                                 PresentCalculation.AppendFormat("\t     \tC_3 \t= -0.85 x ψ x f_cd x (b_f x h_f - b x h_f) x h + (ε_fe + ε_o) x E_s x A_sc x d_sc + (A_st x f_sd + ε_fe x E_f x A_f) x h\n");
-                                PresentCalculation.AppendFormat("\t     \t    \t= -{10} x {12} x {11} x ({13} x {14} - {15} x {14}) x {9} + ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {7} x {8}) x {9}\n", efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h, "0.85", fcd.ToString("f0"), psi.ToString("f2"), bf, hf, b);
+                                PresentCalculation.AppendFormat("\t     \t    \t= -{11} x {13} x {12} x ({14} x {15} - {16} x {15}) x {10} + ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {8} x {9}) x {10}\n", efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h, "0.85", fcd.ToString("f0"), psi.ToString("f2"), bf, hf, b);
                                 PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", Cw.ToString("f0"));
                                 PresentCalculation.AppendFormat("\t⇒   \tc   \t= [-C_2 - sqrt(C_2^2 - 4 x C_1 x C_3)] / (2 x C_1)\n");
                                 PresentCalculation.AppendFormat("\t     \t    \t= [-({1}) - sqrt(({1})^2 - 4 x {0} x {2})] / (2 x {0})\n", Aw.ToString("f0"), Bw.ToString("f0"), Cw.ToString("f0"));
@@ -214,7 +214,7 @@ namespace FRB_BeamBending.Solutions
                                    psi.ToString("f2"), fcd.ToString("f0"), bf, h, efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), Efd.ToString("f0"), Af.ToString("f0"));
                         PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", B.ToString("f0"));
                         PresentCalculation.AppendFormat("\t     \tC_3 \t= (ε_fe + ε_o) x E_s x A_sc x d_sc + (A_st x f_sd + ε_fe x E_f x A_f) x h\n");
-                        PresentCalculation.AppendFormat("\t     \t    \t= ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {7} x {8}) x {9}\n",
+                        PresentCalculation.AppendFormat("\t     \t    \t= ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {8} x {9}) x {10}\n",
                         efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h);
                         PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", C.ToString("f0"));
                         PresentCalculation.AppendFormat("\t⇒   \tc   \t= [-C_2 - sqrt(C_2^2 - 4 x C_1 x C_3)] / (2 x C_1)\n");
@@ -234,7 +234,7 @@ namespace FRB_BeamBending.Solutions
                             "0.85", psi.ToString("f2"), fcd.ToString("f0"), b, h, efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), Efd.ToString("f0"), Af.ToString("f0"), bf, hf);
                         PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", Bw.ToString("f0"));
                         PresentCalculation.AppendFormat("\t     \tC_3 \t= -0.85 x ψ x f_cd x (b_f x h_f - b x h_f) x h + (ε_fe + ε_o) x E_s x A_sc x d_sc + (A_st x f_sd + ε_fe x E_f x A_f) x h\n");
-                        PresentCalculation.AppendFormat("\t     \t    \t= -{10} x {12} x {11} x ({13} x {14} - {15} x {14}) x {9} + ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {7} x {8}) x {9}\n", efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h, "0.85", fcd.ToString("f0"), psi.ToString("f2"), bf, hf, b);
+                        PresentCalculation.AppendFormat("\t     \t    \t= -{11} x {13} x {12} x ({14} x {15} - {16} x {15}) x {10} + ({0} + {1}) x {2} x {3} x {4} + ({5} x {6} + {0} x {8} x {9}) x {10}\n", efe.ToString("f4"), eo.ToString("f4"), Es.ToString("f0"), Asc.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h, "0.85", fcd.ToString("f0"), psi.ToString("f2"), bf, hf, b);
                         PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", Cw.ToString("f0"));
                         PresentCalculation.AppendFormat("\t⇒   \tc   \t= [-C_2 - sqrt(C_2^2 - 4 x C_1 x C_3)] / (2 x C_1)\n");
                         PresentCalculation.AppendFormat("\t     \t    \t= [-({1}) - sqrt(({1})^2 - 4 x {0} x {2})] / (2 x {0})\n", Aw.ToString("f0"), Bw.ToString("f0"), Cw.ToString("f0"));
