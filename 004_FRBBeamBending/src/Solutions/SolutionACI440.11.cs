@@ -185,7 +185,7 @@ namespace FRB_BeamBending.Solutions
 
                 // The caller receives the result of the compression-steel check; Step12 calls the
                 // same check but discards its result.
-                return CheckCompressionSteel(true, ContentCalculation);
+                return CheckCompressionSteel(true, ContentCalculation, false);
             }
 
             #endregion Step 11: Crushing of concrete as well as yielding in the compression steel reinforcement
@@ -309,7 +309,7 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t\t    \t= {0}\n", est.ToString("f4"));
                 }
                 // The result of the compression-steel check is not used in this step.
-                CheckCompressionSteel(false, ContentCalculation);
+                CheckCompressionSteel(false, ContentCalculation, false);
             }
 
             #endregion Step 12: Crushing of concrete without yielding in the compression steel reinforcement

@@ -221,16 +221,16 @@ namespace FRB_BeamBending.Solutions
                     if (steelStrain >= this.fyk / this.Es)
                     {
                         PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} ≥ f_yk / E_s = {1}\n", steelStrain.ToString("f4"), (this.fyk / this.Es).ToString("f4"));
-                        PresentCalculation.AppendFormat("\tSo, failure in laminate with yielding in the compression steel reinforcement.");
+                        PresentCalculation.AppendFormat("\tSo, {0} with yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
                         if (CheckYield) PresentCalculation.AppendFormat("\bg\n"); else PresentCalculation.AppendFormat("\br\n");
-                        PresentResult[2] = string.Format("Failure in laminate with yielding in the compression steel reinforcement.");
+                        PresentResult[2] = string.Format("{0} with yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
                     }
                     else
                     {
                         PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} < f_yk / E_s = {1}\n", steelStrain.ToString("f4"), (this.fyk / this.Es).ToString("f4"));
-                        PresentCalculation.AppendFormat("\tSo, failure in laminate without yielding in the compression steel reinforcement.");
+                        PresentCalculation.AppendFormat("\tSo, {0} without yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
                         if (CheckYield) PresentCalculation.AppendFormat("\br\n"); else PresentCalculation.AppendFormat("\bg\n");
-                        PresentResult[2] = string.Format("Failure in laminate without yielding in the compression steel reinforcement.");
+                        PresentResult[2] = string.Format("{0} without yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
                     }
                 }
 

@@ -249,7 +249,7 @@ namespace FRB_BeamBending.Solutions
 					if (esce >= fsd / Es)
 					{
 						PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} ≥ f_sd / E_s = {1}\n", esce.ToString("f4"), (fsd / Es).ToString("f4"));
-						PresentCalculation.AppendFormat("\tSo, failure in laminate with yielding in the compression steel reinforcement.");
+						PresentCalculation.AppendFormat("\tSo, {0} with yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
 						// CheckYield is the expected outcome. The marker is g when the result
 						// matches it and r when it does not; the returned value does not depend on
 						// it.
@@ -258,17 +258,17 @@ namespace FRB_BeamBending.Solutions
 						else
 							PresentCalculation.AppendFormat("\x08r\n");
 						// PresentResult[2] is only written when ContentCalculation is true.
-						PresentResult[2] = string.Format("Failure in laminate with yielding in the compression steel reinforcement.");
+						PresentResult[2] = string.Format("{0} with yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
 					}
 					else
 					{
 						PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} < f_sd / E_s = {1}\n", esce.ToString("f4"), (fsd / Es).ToString("f4"));
-						PresentCalculation.AppendFormat("\tSo, failure in laminate without yielding in the compression steel reinforcement.");
+						PresentCalculation.AppendFormat("\tSo, {0} without yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
 						if (CheckYield)
 							PresentCalculation.AppendFormat("\x08r\n");
 						else
 							PresentCalculation.AppendFormat("\x08g\n");
-						PresentResult[2] = string.Format("Failure in laminate without yielding in the compression steel reinforcement.");
+						PresentResult[2] = string.Format("{0} without yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
 					}
 				}
 

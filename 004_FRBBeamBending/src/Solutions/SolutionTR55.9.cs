@@ -285,22 +285,22 @@ namespace FRB_BeamBending.Solutions
                     if (esc >= this.fsd / this.Es)
                     {
                         this.PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} ≥ f_sd / E_s = {1}\n", esc.ToString("f4"), (this.fsd / this.Es).ToString("f4"));
-                        this.PresentCalculation.AppendFormat("\tSo, failure in laminate with yielding in the compression steel reinforcement.");
+                        this.PresentCalculation.AppendFormat("\tSo, {0} with yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
 
                         if (CheckYield) this.PresentCalculation.AppendFormat("\x08g\n");
                         else this.PresentCalculation.AppendFormat("\x08r\n");
 
-                        this.PresentResult[2] = string.Format("Failure in laminate with yielding in the compression steel reinforcement.");
+                        this.PresentResult[2] = string.Format("{0} with yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
                     }
                     else
                     {
                         this.PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} < f_sd / E_s = {1}\n", esc.ToString("f4"), (this.fsd / this.Es).ToString("f4"));
-                        this.PresentCalculation.AppendFormat("\tSo, failure in laminate without yielding in the compression steel reinforcement.");
+                        this.PresentCalculation.AppendFormat("\tSo, {0} without yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
 
                         if (CheckYield) this.PresentCalculation.AppendFormat("\x08r\n");
                         else this.PresentCalculation.AppendFormat("\x08g\n");
 
-                        this.PresentResult[2] = string.Format("Failure in laminate without yielding in the compression steel reinforcement.");
+                        this.PresentResult[2] = string.Format("{0} without yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
                     }
                 }
 
