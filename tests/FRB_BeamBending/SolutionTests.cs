@@ -120,5 +120,31 @@ namespace Tests.FRB_BeamBending
             Assert.False(Check.CheckWarning);
             Assert.Contains("There is not value of FRP laminate thickness", Check.PresentWarning.ToString());
         }
+
+        [Fact]
+        public void ACI440ThickLaminatesCrushTheConcrete()
+        {
+            // Doubly reinforced T, 400 wide flange: the neutral axis lies in the web.
+            VariableGeneral Data = VariableGeneral.GeneralData;
+            DataTests.Fill(Data);
+            Data.DesignStandard = "ACI440";
+            Data.BeamParameter.beff = 0.4;
+            Data.BeamParameter.FRP.Parameter.wf = 0.3;
+            Data.BeamParameter.FRP.Parameter.tf = 40;
+            GeneralSolution Full = new GeneralSolution(Data, false);
+            Assert.StartsWith("Over-reinforced", Full.PresentResult[0]);
+            Assert.True(Full.Standard.Case.Mrd > 0);
+
+            // Doubly reinforced rectangle with the bars 80 deeper: ε_sc = 0.00244 < f_yk / E_s = 0.0025.
+            DataTests.Fill(Data);
+            Data.DesignStandard = "ACI440";
+            Data.BeamParameter.beff = 0;
+            Data.BeamParameter.hf = 0;
+            Data.BeamParameter.cnom = Data.BeamParameter.cmin.cmin + 80;
+            Data.BeamParameter.FRP.Parameter.wf = 0.3;
+            Data.BeamParameter.FRP.Parameter.tf = 15;
+            Full = new GeneralSolution(Data, false);
+            Assert.Equal("Crushing of concrete without yielding in the compression steel reinforcement.", Full.PresentResult[2]);
+        }
     }
 }
