@@ -184,12 +184,12 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t  \tε_sc\t= ε_cf x (1 - d_sc / c)\n");
                     PresentCalculation.AppendFormat("\t  \t    \t= {0} x (1 - {1} / {2})\n", ten.ToString("f4"), dsc.ToString("f0"), c.ToString("f0"));
                     PresentCalculation.AppendFormat("\t  \t    \t= {0}\n", esc.ToString("f4"));
-                    // The yield strain is fsd / Es; for example fsd = 400 and Es = 200000 give
+                    // The yield strain is fyk / Es; for example fyk = 400 and Es = 200000 give
                     // 0.002.
-                    if (esc >= fsd / Es)
+                    if (esc >= fyk / Es)
                     {
-                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} ≥ f_sd / E_s = {1}\n", esc.ToString("f4"), (fsd / Es).ToString("f4"));
-                        PresentCalculation.AppendFormat("\tSo, failure in laminate with yielding in the compression steel reinforcement.");
+                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} ≥ f_yk / E_s = {1}\n", esc.ToString("f4"), (fyk / Es).ToString("f4"));
+                        PresentCalculation.AppendFormat("\tSo, {0} with yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
                         // CheckYield only decides the colour marker: green when the outcome
                         // matches the expected state, red when it does not. The result text and
                         // the return value are the same either way.
@@ -197,20 +197,20 @@ namespace FRB_BeamBending.Solutions
                         else PresentCalculation.AppendFormat("\br\n");
                         // PresentResult must already hold at least three entries; this slot is
                         // overwritten on every call that writes the report.
-                        PresentResult[2] = string.Format("Failure in laminate with yielding in the compression steel reinforcement.");
+                        PresentResult[2] = string.Format("{0} with yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
                     }
                     else
                     {
-                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} < f_sd / E_s = {1}\n", esc.ToString("f4"), (fsd / Es).ToString("f4"));
-                        PresentCalculation.AppendFormat("\tSo, failure in laminate without yielding in the compression steel reinforcement.");
+                        PresentCalculation.AppendFormat("\tBecause, ε_sc = {0} < f_yk / E_s = {1}\n", esc.ToString("f4"), (fyk / Es).ToString("f4"));
+                        PresentCalculation.AppendFormat("\tSo, {0} without yielding in the compression steel reinforcement.", Status ? "failure in laminate" : "crushing of concrete");
                         if (CheckYield) PresentCalculation.AppendFormat("\br\n");
                         else PresentCalculation.AppendFormat("\bg\n");
-                        PresentResult[2] = string.Format("Failure in laminate without yielding in the compression steel reinforcement.");
+                        PresentResult[2] = string.Format("{0} without yielding in the compression steel reinforcement.", Status ? "Failure in laminate" : "Crushing of concrete");
                     }
                 }
                 #endregion
 
-                if (esc >= fsd / Es) return true;
+                if (esc >= fyk / Es) return true;
                 return false;
             }
 

@@ -51,7 +51,7 @@ namespace FRB_BeamBending.Solutions
                     // The extra term 0.85 * psi * fcd * (bf - b) * hf is the fixed compression
                     // force in the flange outstands. It does not depend on c, so it only adds to
                     // the linear coefficient.
-                    b1II = 0.85 * psi * fcd * (bf * hf - b * hf) + Asc * fsd - Ast * fsd + (ece + eo) * Efd * Af;
+                    b1II = 0.85 * psi * fcd * (bf * hf - b * hf) + Asc * fyk - Ast * fsd + (ece + eo) * Efd * Af;
                     c1II = -ece * Efd * Af * h;
                     c1II2 = (-b1II + Math.Sqrt(Math.Pow(b1II, 2) - 4 * a1II * c1II)) / (2 * a1II);
                     c = c1II2;
@@ -106,10 +106,10 @@ namespace FRB_BeamBending.Solutions
                     {
                         PresentCalculation.AppendFormat("\tChecking assumption that the neutral axis was in the flange was not correct:\n\t\tc = {1} (mm) > h_f = {0} (mm)\n", hf, c1I1.ToString("f2"));
 
-                        PresentCalculation.AppendFormat("\tThe neutral axis depth:\n\t\t0.85 x ψ x f_cd x β_1 x [b_f x h_f + b_w x (c - h_f)] + A_sc x f_sd = A_st x f_st + [(h - c)/ c x ε_c - ε_o] x E_f x A_f\n");
+                        PresentCalculation.AppendFormat("\tThe neutral axis depth:\n\t\t0.85 x ψ x f_cd x β_1 x [b_f x h_f + b_w x (c - h_f)] + A_sc x f_yk = A_st x f_st + [(h - c)/ c x ε_c - ε_o] x E_f x A_f\n");
                         PresentCalculation.AppendFormat("\tWhere c can be solved with the help of a quadratic equation:\n\t\tC_1 x c^2 + C_4 x c + C_5 = 0\n");
                         PresentCalculation.AppendFormat("\tWith:\tC_1 \t= 0.85 x ψ x f_cd x b_w\n\t     \t    \t= 0.85 x {2} x {0} x {1}\n\t     \t    \t= {3}\n", fcd.ToString("f0"), b, psi.ToString("f2"), a1II.ToString("f0"));
-                        PresentCalculation.AppendFormat("\t     \tC_4 \t= 0.85 x ψ x f_cd x (b_f x h_f - b_w x h_f) + A_sc x f_sd - A_st x f_sd + (ε_c + ε_o) x E_f x A_f\n\t     \t    \t= 0.85 x {11} x {0} x ({1} x {2} - {3} x {2}) + {4} x {5} - {6} x {5} + ({7} + {8}) x {9} x {10}\n\t     \t    \t= {12}\n", fcd, bf, hf, b, Asc.ToString("f0"), fsd.ToString("f0"), Ast.ToString("f0"), ece.ToString("f4"), eo.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), psi.ToString("f2"), b1II.ToString("f0"));
+                        PresentCalculation.AppendFormat("\t     \tC_4 \t= 0.85 x ψ x f_cd x (b_f x h_f - b_w x h_f) + A_sc x f_yk - A_st x f_sd + (ε_c + ε_o) x E_f x A_f\n\t     \t    \t= 0.85 x {11} x {0} x ({1} x {2} - {3} x {2}) + {4} x {13} - {6} x {5} + ({7} + {8}) x {9} x {10}\n\t     \t    \t= {12}\n", fcd, bf, hf, b, Asc.ToString("f0"), fsd.ToString("f0"), Ast.ToString("f0"), ece.ToString("f4"), eo.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), psi.ToString("f2"), b1II.ToString("f0"), fyk.ToString("f0"));
                         PresentCalculation.AppendFormat("\t     \tC_5 \t= -ε_cu x E_f x A_f x h\n\t     \t    \t= -{0} x {1} x {2} x {3}\n\t     \t    \t= {4}\n", ece.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h, c1II.ToString("f0"));
                         PresentCalculation.AppendFormat("\t⇒   \tc   \t= [-C_4 + sqrt(C_4^2 - 4 x C_1 x C_5)] / (2 x C_1)\n\t     \t    \t= [-{1} + sqrt({1}^2 - 4 x {0} x {2})] / (2 x {0})\n\t     \t    \t= {3} (mm)\n", a1II.ToString("f0"), b1II.ToString("f0"), c1II.ToString("f0"), c1II2.ToString("f0"));
                     }
@@ -124,7 +124,7 @@ namespace FRB_BeamBending.Solutions
 
                 // The result of the compression-steel check is passed back to the caller. Step12
                 // calls the same check but ignores its result.
-                return CheckCompressionSteel(true, ContentCalculation);
+                return CheckCompressionSteel(true, ContentCalculation, false);
 
                 #endregion
             }
@@ -217,7 +217,7 @@ namespace FRB_BeamBending.Solutions
 
                 // Here the compression-steel check is run only for its report output and side
                 // effects; its return value is discarded.
-                CheckCompressionSteel(false, ContentCalculation);
+                CheckCompressionSteel(false, ContentCalculation, false);
 
                 #endregion
             }
@@ -235,14 +235,14 @@ namespace FRB_BeamBending.Solutions
                 // tension steel and laminate forces act at lever arms (dg * c - dsc), (dst - dg *
                 // c) and (h - dg * c). The sum is in N·mm, and dividing by 10^6 gives kN·m. For
                 // example, 2.5e8 N·mm gives 250 kN·m.
-                Mrd = (Asc * fsd * (dg * c - dsc) + Ast * fsd * (dst - dg * c) + efe * Efd * Af * (h - dg * c)) / Math.Pow(10, 6);
+                Mrd = (Asc * fyk * (dg * c - dsc) + Ast * fsd * (dst - dg * c) + efe * Efd * Af * (h - dg * c)) / Math.Pow(10, 6);
 
                 #region CONTENT CALCULATION CASE FAILURE IN LAMINATE WITH YIELDING IN THE COMPRESSION STEEL REINFORCEMENT
 
                 if (ContentCalculation)
                 {
                     PresentCalculation.AppendFormat("\nSTEP 13.I: FLEXURAL CAPACITY AFTER STRENGTHENING IN CASE FAILURE IN LAMINATE WITH YIELDING IN THE COMPRESSION STEEL REINFORCEMENT:\bb\n");
-                    PresentCalculation.AppendFormat("\tDesign bending moment capacity:\n\t\tM_rd\t= A_sc x f_sd x (δ_G x c - d_sc) + A_st x f_sd x (d_st - δ_G x c) + ε_f x E_f x A_f x (h - δ_G x c)\n\t\t    \t= {0} x {1} x ({10} x {2} - {3}) + {4} x {0} x ({5} - {10} x {2}) + {6} x {7} x {8} x ({9} - {10} x {2})\n\t\t    \t= {11} (Nmm) = {12} (kNm)\n", Asc.ToString("f0"), fsd.ToString("f0"), c.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), dst.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h, dg.ToString("f2"), (Mrd * Math.Pow(10, 6)).ToString("f0"), Mrd.ToString("f2"));
+                    PresentCalculation.AppendFormat("\tDesign bending moment capacity:\n\t\tM_rd\t= A_sc x f_yk x (δ_G x c - d_sc) + A_st x f_sd x (d_st - δ_G x c) + ε_f x E_f x A_f x (h - δ_G x c)\n\t\t    \t= {0} x {13} x ({10} x {2} - {3}) + {4} x {1} x ({5} - {10} x {2}) + {6} x {7} x {8} x ({9} - {10} x {2})\n\t\t    \t= {11} (Nmm) = {12} (kNm)\n", Asc.ToString("f0"), fsd.ToString("f0"), c.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), dst.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), h, dg.ToString("f2"), (Mrd * Math.Pow(10, 6)).ToString("f0"), Mrd.ToString("f2"), fyk.ToString("f0"));
 
                     // This runs only when a report is requested. The pass or fail result below is
                     // returned regardless.
@@ -299,15 +299,15 @@ namespace FRB_BeamBending.Solutions
 
                 // The laminate strain is written out again from ece and c rather than read from
                 // efe. With the efe produced by Step11 or Step12, both give the same value.
-                Mrd = (Asc * fsd * (dg * c - dsc) + Ast * fsd * (dst - dg * c) + ((h - c) / c * ece - eo) * Efd * Af * (h - dg * c)) / Math.Pow(10, 6);
+                Mrd = (Asc * fyk * (dg * c - dsc) + Ast * fsd * (dst - dg * c) + ((h - c) / c * ece - eo) * Efd * Af * (h - dg * c)) / Math.Pow(10, 6);
 
                 #region CONTENT CALCULATION CASE CRUSHING OF CONCRETE WITH YIELDING IN THE COMPRESSION STEEL REINFORCEMENT
 
                 if (ContentCalculation)
                 {
                     PresentCalculation.AppendFormat("\nSTEP 13.III: FLEXURAL CAPACITY AFTER STRENGTHENING IN CASE CRUSHING OF CONCRETE WITH YIELDING IN THE COMPRESSION STEEL REINFORCEMENT:\bb\n");
-                    PresentCalculation.AppendFormat("\tDesign bending moment capacity:\n\t\tM_rd\t= A_sc x f_sd x (δ_G x c - d_sc) + A_st x f_sd x (d_st - δ_G x c)\n\t\t\t+ [(h - c) / c x ε_c - ε_o] x E_f x A_f x (h - δ_G x c)\n");
-                    PresentCalculation.AppendFormat("\t\t    \t= {0} x {1} x ({11} x {2} - {3}) + {4} x {1} x ({5} - {11} x {2})\n\t\t\t+ [({6} - {2}) / {2} x {7} - {8}] x {9} x {10} x ({6} - {11} x {2})\n\t\t    \t= {12} (Nmm) = {13} (kNm)\n", Asc.ToString("f0"), fsd.ToString("f0"), c.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), dst.ToString("f0"), h, ece.ToString("f4"), eo.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), dg.ToString("f2"), (Mrd * Math.Pow(10, 6)).ToString("f0"), Mrd.ToString("f2"));
+                    PresentCalculation.AppendFormat("\tDesign bending moment capacity:\n\t\tM_rd\t= A_sc x f_yk x (δ_G x c - d_sc) + A_st x f_sd x (d_st - δ_G x c)\n\t\t\t+ [(h - c) / c x ε_c - ε_o] x E_f x A_f x (h - δ_G x c)\n");
+                    PresentCalculation.AppendFormat("\t\t    \t= {0} x {14} x ({11} x {2} - {3}) + {4} x {1} x ({5} - {11} x {2})\n\t\t\t+ [({6} - {2}) / {2} x {7} - {8}] x {9} x {10} x ({6} - {11} x {2})\n\t\t    \t= {12} (Nmm) = {13} (kNm)\n", Asc.ToString("f0"), fsd.ToString("f0"), c.ToString("f0"), dsc.ToString("f0"), Ast.ToString("f0"), dst.ToString("f0"), h, ece.ToString("f4"), eo.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), dg.ToString("f2"), (Mrd * Math.Pow(10, 6)).ToString("f0"), Mrd.ToString("f2"), fyk.ToString("f0"));
 
                     // The extra argument selects the concrete-crushing variant of the capacity
                     // check, the same one Step13IV uses.
