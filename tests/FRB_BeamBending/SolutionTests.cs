@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using FRB_BeamBending.Solutions;
 using FRB_BeamBending.Variables;
 using Xunit;
@@ -119,6 +120,37 @@ namespace Tests.FRB_BeamBending
 
             Assert.False(Check.CheckWarning);
             Assert.Contains("There is not value of FRP laminate thickness", Check.PresentWarning.ToString());
+        }
+
+        /// <summary>
+        /// FIB doubly reinforced sections whose neutral axis settles deeper than 0.45 d_st or just
+        /// below the flange, and one whose web root the in-flange trial hands on.
+        /// </summary>
+        [Theory]
+        [InlineData(false, "C20/25", 0.6, 20, 3, 16, 2, 1.4, 339.5, 341.5)]
+        [InlineData(true, "C30/37", 0.6, 20, 3, 16, 2, 3.0, 409.5, 411.5)]
+        [InlineData(true, "C30/37", 0.6, 25, 5, 20, 2, 3.0, 769.7, 771.7)]
+        [InlineData(true, "C20/25", 0.5, 28, 6, 16, 0, 0.6, 708.0, 710.0)]
+        public void FIBDoublyNeutralAxisReachesEquilibrium(bool BeamT, string Concrete, double h, int Dia1, int n1, int Dia2, int n2, double tf, double MrdFrom, double MrdTo)
+        {
+            VariableGeneral Data = VariableGeneral.GeneralData;
+            DataTests.Fill(Data);
+            if (!BeamT)
+            {
+                Data.BeamParameter.beff = 0;
+                Data.BeamParameter.hf = 0;
+            }
+            Data.BeamParameter.h = h;
+            Data.BeamParameter.SelectedClassConcrete = Concrete;
+            Data.BeamParameter.Concrete.FactorPartial = 1.5;
+            Data.BeamParameter.Steel.ParameterAs1.Dia1 = Dia1;
+            Data.BeamParameter.Steel.ParameterAs1.n1 = n1;
+            Data.BeamParameter.Steel.ParameterAs1.Dia2 = Dia2;
+            Data.BeamParameter.Steel.ParameterAs1.n2 = n2;
+            Data.BeamParameter.FRP.Parameter.tf = tf;
+            Task<GeneralSolution> Run = Task.Run(() => new GeneralSolution(Data, false));
+            Assert.True(Run.Wait(10000), "the neutral-axis iteration does not end");
+            Assert.InRange(Run.Result.Standard.Case.Mrd, MrdFrom, MrdTo);
         }
 
         [Fact]
