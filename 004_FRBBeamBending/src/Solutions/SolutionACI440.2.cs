@@ -326,8 +326,8 @@ namespace FRB_BeamBending.Solutions
                             if (Step9(false))
                             {
                                 // When Step13I fails, nothing else runs in this branch; only the
-                                // step++ at the end of the loop moves to the next thickness. That
-                                // step++ has no cap, so this path can run past 5 mm.
+                                // step++ at the end of the loop moves to the next thickness, up to
+                                // the 5 mm cap before it.
                                 if (Step13I(false))
                                 {
                                     if (Step14(false))
@@ -454,6 +454,13 @@ namespace FRB_BeamBending.Solutions
                             }
                         }
                         // This advance is reached on every pass that does not break.
+                        if (tf1 >= 5)
+                        {
+                            PresentWarning.Append("The stress level in concrete is not within the recommended limit.\br\n");
+                            PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength.\br");
+                            CheckWarning = false;
+                            break;
+                        }
                         step++;
                     }
                 }

@@ -134,7 +134,7 @@ namespace FRB_BeamBending.Solutions
                             // the beam height ends it with no thickness found. Step9 is called
                             // here for its result, but it also overwrites efe, ece and
                             // PresentResult.
-                            if (!(Step9(false, 0) && !(c <= 0.0)) || c > h)
+                            if (!(Step9(false, 0) && !(c <= 0.0)) || c > h || tfMin >= 5)
                             {
                                 PresentWarning.Append("The stress level in concrete is not within the recommended limit." + "\b" + "r\n");
                                 PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength." + "\b" + "r");

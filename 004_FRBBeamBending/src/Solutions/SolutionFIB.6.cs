@@ -115,7 +115,7 @@ namespace FRB_BeamBending.Solutions
                             // false result is taken as a concrete-stress limit that more laminate
                             // cannot cure, so the search stops; otherwise the thickness is
                             // increased.
-                            if (!Step8())
+                            if (!Step8() || tfm >= 5)
                             {
 
                                 PresentWarning.Append("The stress level in concrete is not within the recommended limit.\u0008r\n");

@@ -532,6 +532,13 @@ namespace FRB_BeamBending.Solutions
                             }
 
                         }
+                        if (thicknessFRP >= 5)
+                        {
+                            PresentWarning.Append("The stress level in concrete is not within the recommended limit.\u0008r\n");
+                            PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength.\u0008r");
+                            CheckWarning = false;
+                            break;
+                        }
                         count += 1;
                     }
                 }

@@ -116,9 +116,8 @@ namespace FRB_BeamBending.Solutions
                             }
                             else
                             {
-                                // This is the only thickness cap, and it applies only when Step12
-                                // keeps failing. Around 5 mm the search reports that no thickness
-                                // works.
+                                // When Step12 keeps failing, around 5 mm the search reports that no
+                                // thickness works, as the concrete branch below does.
                                 if (t_FRP >= 5)
                                 {
                                     PresentWarning.Append("The stress level in the reinforcing steel is not within the recommended limit." + "\u0008r" + "\n");
@@ -133,7 +132,7 @@ namespace FRB_BeamBending.Solutions
                             // Calling Step8 again with unchanged inputs only repeats the same
                             // check. The search stops here only in the concrete-crushing branch.
                             // Otherwise it moves on to the next thickness.
-                            if (Step8() == false)
+                            if (Step8() == false || t_FRP >= 5)
                             {
                                 PresentWarning.Append("The stress level in concrete is not within the recommended limit." + "\u0008r" + "\n");
                                 PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength." + "\u0008r");

@@ -402,7 +402,7 @@ namespace FRB_BeamBending.Solutions
 						{
 							// Step 11 failed. If Step 8 also fails, no thicker laminate is tried
 							// and the search ends; otherwise the next thickness is tried.
-							if (!Step8(false))
+							if (!Step8(false) || MinThickFRP >= 5)
 							{
 								PresentWarning.Append("The stress level in concrete is not within the recommended limit.\x08r\n");
 								PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength.\x08r");

@@ -144,7 +144,7 @@ namespace FRB_BeamBending.Solutions
                         else
                         {
                             //Check fm
-                            if (!Step8())
+                            if (!Step8() || tfm >= 5)
                             {
                                 PresentWarning.Append("The stress level in concrete is not within the recommended limit.\u0008r\n");
                                 PresentWarning.Append("There is not value of FRP laminate thickness that is suitable to sustain the new required moment strength.\u0008r");
