@@ -113,12 +113,22 @@ namespace Tests.FRB_BeamBending
             Assert.True(GeneralSolution.Solution.Standard.Case.Mrd < 360);
         }
 
-        [Fact]
-        public void NoLaminateEnoughClearsCheckWarning()
+        /// <summary>
+        /// The search gives up at 5 mm: before that limit TR55 doubly reported t_fm = 21.90 mm for
+        /// M_rq = 435 kNm, and FIB doubly ran on without end.
+        /// </summary>
+        [Theory]
+        [InlineData("ACI440", false, 150)]
+        [InlineData("TR55", true, 200)]
+        [InlineData("FIB", true, 200)]
+        public void NoLaminateEnoughClearsCheckWarning(string Standard, bool Doubly, double Mll)
         {
-            GeneralSolution Check = CheckButton("ACI440", Mll: 150);
+            Task<GeneralSolution> Run = Task.Run(() => CheckButton(Standard, Doubly: Doubly, Mll: Mll));
+            Assert.True(Run.Wait(20000), "the thickness search does not end");
+            GeneralSolution Check = Run.Result;
 
             Assert.False(Check.CheckWarning);
+            Assert.DoesNotContain("t_fm", Check.PresentWarning.ToString());
             Assert.Contains("There is not value of FRP laminate thickness", Check.PresentWarning.ToString());
         }
 
