@@ -18,6 +18,8 @@ namespace FRB_BeamBending.Solutions
                 double cbrr = 0;
                 double ccr = 0;
 
+                // lo and hi bracket the equilibrium depth; every next guess stays strictly inside.
+                double lo = 0, hi = h;
                 int itteration = 1;
                 while (true)
                 {
@@ -147,19 +149,23 @@ namespace FRB_BeamBending.Solutions
                         c = cc2;
                         break;
                     }
+                    // A solved depth above the guess puts the equilibrium above it, otherwise below
+                    // it (a negative or NaN depth counts as below); a guess whose concrete strain
+                    // passes ec also lies above it, as laminate failure needs ece <= ec. The first
+                    // pass takes the solved depth, later passes the mean of guess and solved depth.
+                    // A guess outside the bracket becomes its midpoint; after ten passes so does a
+                    // guess outside its middle half, so a two-cycle inside the bracket cannot persist.
+                    if (cc2 > c1 && ece <= ec) lo = c1; else hi = c1;
                     if (itteration < 2)
                     {
                         c = cc2;
                     }
                     else
                     {
-                        if (cc2 > 0.45 * dst)
-                            c = cc2 / 2;
-                        else if (cc2 < 0)
-                            c = 0.45 * dst;
-                        else
-                            c = (c1 + cc2) / 2;
+                        c = (c1 + cc2) / 2;
                     }
+                    double q = itteration > 10 ? (hi - lo) / 4 : 0;
+                    if (!(c > lo + q && c < hi - q)) c = (lo + hi) / 2;
                     itteration++;
                 }
 

@@ -19,6 +19,8 @@ namespace FRB_BeamBending.Solutions
                 // later steps (c, ece, est, fsd, Beta1, Alpha1) are left holding the values from
                 // the last pass.
                 c = 0.2 * dst;
+                // lo and hi bracket the equilibrium depth; every next guess stays strictly inside.
+                double lo = 0, hi = h;
                 int No = 1;
                 while (true)
                 {
@@ -111,17 +113,22 @@ namespace FRB_BeamBending.Solutions
                         PresentCalculation.AppendFormat("\t{0,-12:00}{1,-12:0}{2,-12:0.00}{3,-12:0.00}{4,-12:0.0000}{5,-12:0.00}{6,-12:0.0000}{7,-12:0.0000}{8,-13:0}\n",
                             No, c_old, Beta1, Alpha1, est, fsd, ece, efe, c);
                     }
-                    // Converged when the assumed and solved depths agree within 1 mm. There is no
-                    // iteration cap, so input that never settles keeps this loop running.
+                    // Converged when the assumed and solved depths agree within 1 mm.
                     if(Math.Abs(c - c_old) < 1) break;
+                    // A solved depth above the guess puts the equilibrium above it, otherwise below
+                    // it (a negative or NaN depth counts as below), so the guess narrows the bracket.
+                    // A guess whose concrete strain passes ec also lies above it: laminate failure
+                    // needs ece <= ec, and past that the parabolic factors give a false balance
+                    // (β_1 runs to infinity at ece = 3·ε_c').
+                    if (c > c_old && ece <= ec) lo = c_old; else hi = c_old;
                     // The first pass takes the solved c unchanged. From the second pass on, the
-                    // update is damped. A depth above 0.45·dst is halved. A negative depth is
-                    // reset to 0.45·dst. Otherwise the next guess is the mean of the old and new
-                    // values, which damps oscillation.
-                    if (No < 2) c = c;
-                    else if (c > 0.45 * dst) c = c / 2;
-                    else if (c < 0) c = 0.45 * dst;
-                    else c = (c_old + c)/2;
+                    // next guess is the mean of the old and new values, which damps oscillation.
+                    // A guess outside the bracket becomes its midpoint; after ten passes so does a
+                    // guess outside its middle half, so the bracket then shrinks by a quarter or
+                    // more each pass and a two-cycle inside it cannot persist.
+                    if (No >= 2) c = (c_old + c) / 2;
+                    double q = No > 10 ? (hi - lo) / 4 : 0;
+                    if (!(c > lo + q && c < hi - q)) c = (lo + hi) / 2;
 
                     No++;
                 }
@@ -149,6 +156,8 @@ namespace FRB_BeamBending.Solutions
                 // The coefficients are declared outside the loop so the closing report can print
                 // the last pass's values.
                 double A = 0, B = 0, C = 0;
+                // lo and hi bracket the equilibrium depth, as in Step9.
+                double lo = 0, hi = h;
                 int No = 1;
                 while (true)
                 {
@@ -168,7 +177,8 @@ namespace FRB_BeamBending.Solutions
                     B = -Alpha1 * fcd * Beta1 * b * h - (efe + eo) * Es * Asc - Ast * fsd - efe * Efd * Af;
                     C = (efe + eo) * Es * Asc * dsc + (Ast * fsd + efe * Efd * Af) * h;
                     // This takes the smaller root, the minus branch. A negative discriminant gives
-                    // NaN, and then the 1 mm test never passes, because NaN comparisons are false.
+                    // NaN; the 1 mm test then fails, because NaN comparisons are false, and the
+                    // bracket below treats the pass as a depth under the guess.
                     c = (-B - Math.Sqrt(Math.Pow(B, 2) - 4 * A * C)) / (2 * A);
                     if (ContentCalculation)
                     {
@@ -248,12 +258,14 @@ namespace FRB_BeamBending.Solutions
                     //Đưa ra sai số nhỏ nhất
                     if (Math.Abs(c - c_old) < 1) break;
 
-                    // Same damping rule as Step9. The first pass is accepted unchanged, and later
-                    // passes are halved, reset, or averaged.
-                    if (No < 2) c = c;
-                    else if (c > 0.45 * dst) c = c / 2;
-                    else if (c < 0) c = 0.45 * dst;
-                    else c = (c_old + c) / 2;
+                    // Same bracketed damping as Step9. The first pass is accepted unchanged, later
+                    // passes are averaged, a guess with ece > ec counts as above the equilibrium,
+                    // and a guess outside the bracket (after ten passes, outside its middle half)
+                    // becomes its midpoint.
+                    if (c > c_old && ece <= ec) lo = c_old; else hi = c_old;
+                    if (No >= 2) c = (c_old + c) / 2;
+                    double q = No > 10 ? (hi - lo) / 4 : 0;
+                    if (!(c > lo + q && c < hi - q)) c = (lo + hi) / 2;
 
                     No++;
                 }

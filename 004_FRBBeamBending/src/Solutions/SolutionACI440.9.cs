@@ -32,12 +32,11 @@ namespace FRB_BeamBending.Solutions
                 // Current paper setting the start value is 0.2 * dst
                 c = 0.2 * dst;
 
-                // Puting all of assumedvalue of c for checking only
-                // Not do anything related to fomula
-                List<double> listC= new List<double>();
+                // lo and hi bracket the equilibrium depth; every next trial stays strictly inside.
+                double lo = 0, hi = h;
 
                 // i numbers the passes from 1. It drives the report row numbers, the
-                // first-pass-only report header, and the listC index used to detect cycling.
+                // first-pass-only report header, and the averaging that starts on the second pass.
                 int i = 1;
                 while (true)
                 {
@@ -45,7 +44,6 @@ namespace FRB_BeamBending.Solutions
                     // "New c" region, while the report and the damping logic need the value the
                     // strains were computed from.
                     double currentc = c;
-                    listC.Add(currentc);
 
                     #region Strain Check
                     //  Compute concrete strain εce and steel bar strain εst
@@ -61,8 +59,8 @@ namespace FRB_BeamBending.Solutions
                     //  _______________________________________________________
 
                     ece = (efe + eo) * (currentc / (h - currentc));
-                    // Both strains divide by (h - c), so a trial c must stay below h. The 0.45 x
-                    // d_st limit and the halving below keep later trials well under that.
+                    // Both strains divide by (h - c), so a trial c must stay below h. The bracket
+                    // below keeps every later trial strictly between 0 and h.
                     est = (efe + eo) * (dst - currentc) / (h - currentc);
 
                     // Compute stress in compression steel reinforcement f_s
@@ -211,47 +209,26 @@ namespace FRB_BeamBending.Solutions
                     }
                     else
                     {
-                        // With the first case
-                        // The same calc for adjust NA out with over a half way
+                        // A computed depth above the trial puts the equilibrium above it,
+                        // otherwise below it (a negative or NaN depth counts as below), so the
+                        // trial narrows the bracket. A trial whose concrete strain passes ec also
+                        // lies above it: laminate failure needs ece <= ec, and past that the
+                        // parabolic factors give a false balance.
+                        if (checkc > currentc && ece <= ec) lo = currentc; else hi = currentc;
+                        // On the first pass the computed depth is taken as-is, with no damping.
+                        // From the second pass on, the next trial is the midpoint of trial and
+                        // result, which damps oscillation. For example, trial 80 mm and result
+                        // 100 mm give a next trial of 90 mm.
                         if (i < 2)
-                        {
-                            // On the first pass the computed depth is taken as-is, with no
-                            // damping. Averaging starts from the second pass, once listC holds a
-                            // previous trial to compare against.
                             c = checkc;
-                        }
                         else
-                        {
-                            // if c is over the steel reinforcement
-                            // Swap back in the middle
-                            if (checkc > 0.45 * dst)
-                                c = checkc / 2;
-                            // if c is less than 0
-                            // Swap back in the middle
-                            else if (checkc < 0)
-                            {
-                                // A negative depth has no physical meaning, so the next trial
-                                // restarts at 0.45 x d_st instead of following it below zero.
-                                c = 0.45 * dst;
-                            }
-                            else
-                            {
-                                // Inside the accepted range the next trial is the midpoint of
-                                // trial and result, which damps oscillation. For example, trial 80
-                                // mm and result 100 mm give a next trial of 90 mm.
-                                c = (currentc + checkc) / 2;
-                                // listC[i - 2] is the trial c of the previous pass. If the
-                                // averaged value lands within 0.01 mm of it, the iteration is
-                                // cycling between the same two values without closing the 1 mm
-                                // gap, so the loop stops and keeps the current trial as c.
-                                if (Math.Abs(listC[i - 2] - c) < 0.01)
-                                {
-                                    c = currentc;
-                                    break;
-                                }
-                            }
-
-                        }
+                            c = (currentc + checkc) / 2;
+                        // A trial outside the bracket is replaced by the bracket's midpoint. After
+                        // ten passes so is a trial outside its middle half, so the bracket then
+                        // shrinks by a quarter or more each pass and a two-cycle cannot persist.
+                        double q = i > 10 ? (hi - lo) / 4 : 0;
+                        if (!(c > lo + q && c < hi - q))
+                            c = (lo + hi) / 2;
                         i++;
 
                     }
