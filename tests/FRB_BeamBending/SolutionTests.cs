@@ -163,6 +163,22 @@ namespace Tests.FRB_BeamBending
             Assert.InRange(Run.Result.Standard.Case.Mrd, MrdFrom, MrdTo);
         }
 
+        /// <summary>
+        /// ACI 440 doubly reinforced sections under M_rq = 585 kNm: the neutral axis of each 0.05 mm
+        /// trial settles, though deeper than 0.45 d_st.
+        /// </summary>
+        [Theory]
+        [InlineData(false, 294.7, 296.7)]
+        [InlineData(true, 314.3, 316.3)]
+        public void ACI440DoublyNeutralAxisReachesEquilibrium(bool BeamT, double MrdFrom, double MrdTo)
+        {
+            Task<GeneralSolution> Run = Task.Run(() => CheckButton("ACI440", BeamT, true, Mll: 300));
+            Assert.True(Run.Wait(20000), "the neutral-axis iteration does not end");
+
+            Assert.Contains("There is not value of FRP laminate thickness", Run.Result.PresentWarning.ToString());
+            Assert.InRange(GeneralSolution.Solution.Standard.Case.Mrd, MrdFrom, MrdTo);
+        }
+
         [Fact]
         public void ACI440ThickLaminatesCrushTheConcrete()
         {
