@@ -15,10 +15,10 @@ namespace FRB_BeamBending.Load_and_Save_File
             {
                 try
                 {
-                    using (FileStream FR_ = new FileStream(FilePath, FileMode.Open))
+                    using (FileStream stream = new FileStream(FilePath, FileMode.Open))
                     {
-                        BinaryFormatter FB_ = new BinaryFormatter();
-                        this.Data.Input((VariableGeneral)FB_.Deserialize(FR_));
+                        BinaryFormatter formatter = new BinaryFormatter();
+                        this.Data.Input((VariableGeneral)formatter.Deserialize(stream));
                     }
                 }
                 catch (IOException)

@@ -18,10 +18,10 @@ namespace FRB_BeamBending.Load_and_Save_File
             {
                 try
                 {
-                    using (FileStream FR_ = new FileStream(FilePath, FileMode.Create))
+                    using (FileStream stream = new FileStream(FilePath, FileMode.Create))
                     {
-                        BinaryFormatter FB_ = new BinaryFormatter();
-                        FB_.Serialize(FR_, this.Data);
+                        BinaryFormatter formatter = new BinaryFormatter();
+                        formatter.Serialize(stream, this.Data);
                     }
                 }
                 catch (IOException)
