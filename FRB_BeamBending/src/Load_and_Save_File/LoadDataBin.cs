@@ -1,3 +1,5 @@
+using System;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
@@ -15,15 +17,16 @@ namespace FRB_BeamBending.Load_and_Save_File
             {
                 try
                 {
-                    using (FileStream stream = new FileStream(FilePath, FileMode.Open))
+                    using (FileStream stream = new FileStream(FilePath, FileMode.Open, FileAccess.Read))
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
+                        formatter.Binder = new ProjectTypeBinder(typeof(VariableGeneral).Assembly);
                         this.Data.Input((VariableGeneral)formatter.Deserialize(stream));
                     }
                 }
-                catch (IOException)
+                catch (Exception ex) when (ex is IOException || ex is SerializationException)
                 {
-                    // A file that cannot be read leaves the project as it is.
+                    // A file that cannot be read, or that is not a project, leaves the project as it is.
                     return;
                 }
                 break;

@@ -1,5 +1,8 @@
+using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using FRB_BeamBending.Load_and_Save_File;
 using FRP_BeamShear.Variables;
 
 namespace FRP_BeamShear.Load_and_Save_File
@@ -14,16 +17,17 @@ namespace FRP_BeamShear.Load_and_Save_File
             {
                 try
                 {
-                    using (FileStream streamLoad = new FileStream(FilePath, FileMode.Open))
+                    using (FileStream streamLoad = new FileStream(FilePath, FileMode.Open, FileAccess.Read))
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
+                        formatter.Binder = new ProjectTypeBinder(typeof(VariableGeneral).Assembly, typeof(ProjectTypeBinder).Assembly);
 
                         Data.Input((VariableGeneral)formatter.Deserialize(streamLoad));
                     }
                 }
-                catch (IOException)
+                catch (Exception ex) when (ex is IOException || ex is SerializationException)
                 {
-                    // A file that cannot be read leaves the project as it is.
+                    // A file that cannot be read, or that is not a project, leaves the project as it is.
                     return;
                 }
 
