@@ -179,6 +179,28 @@ namespace Tests.FRB_BeamBending
             Assert.InRange(GeneralSolution.Solution.Standard.Case.Mrd, MrdFrom, MrdTo);
         }
 
+        /// <summary>
+        /// FIB doubly reinforced sections work the compression steel at f_yk (A_sc = 2Ø12 = 226,
+        /// f_yk = 500), and the calculation detail prints it so: in C_4 of the crushing step, on the
+        /// rectangle and on the T, and in the web root of the laminate step.
+        /// </summary>
+        [Theory]
+        [InlineData(0.6, 0, 0, 40, "C_4 \t= A_sc x f_yk - A_st x f_sd + (ε_c + ε_o) x E_f x A_f\n\t     \t    \t= 226 x 500 - ")]
+        [InlineData(0.4, 0.6, 0.05, 15, "C_4 \t= A_sc x f_yk - A_st x f_sd + (ε_c + ε_o) x E_f x A_f\n\t     \t    \t= 226 x 500 - ")]
+        [InlineData(0.6, 1.2, 0.05, 1.4, "+ ε_f x E_f x A_f - A_sc x f_y] / (0.85 x ψ x f_c x b_w)")]
+        public void FIBDoublyPrintsTheCompressionSteelAtItsYieldStrength(double h, double beff, double hf, double tf, string Printed)
+        {
+            VariableGeneral Data = VariableGeneral.GeneralData;
+            DataTests.Fill(Data);
+            Data.BeamParameter.h = h;
+            Data.BeamParameter.beff = beff;
+            Data.BeamParameter.hf = hf;
+            Data.BeamParameter.FRP.Parameter.wf = 0.3;
+            Data.BeamParameter.FRP.Parameter.tf = tf;
+
+            Assert.Contains(Printed, new GeneralSolution(Data, false).PresentCalculation.ToString());
+        }
+
         [Fact]
         public void ACI440ThickLaminatesCrushTheConcrete()
         {

@@ -251,9 +251,9 @@ namespace FRB_BeamBending.Solutions
                                 PresentCalculation.AppendFormat("\tChecking assumption that the neutral axis was in the flange was not correct:\n");
                                 PresentCalculation.AppendFormat("\t\tc = {1} (mm) > h_f = {0} (mm)\n", hf, c2.ToString("f2"));
                                 PresentCalculation.AppendFormat("\tThe neutral axis depth:\n");
-                                PresentCalculation.AppendFormat("\t\t0.85 x ψ x f_c x [b_f x h_f + b_w x (x - h_f)] + A_sc x f_sd = A_st x f_sd + ε_f x E_f x A_f\n");
-                                PresentCalculation.AppendFormat("\t⇒\tc\t= [-0.85 x ψ x f_c x (b_f x h_f - b_w x h_f) + A_st x f_sd + ε_f x E_f x A_f - A_sc x f_sd] / (0.85 x ψ x f_c x b_w)\n");
-                                PresentCalculation.AppendFormat("\t  \t \t= [-0.85 x {10} x {0} x ({1} x {2} - {3} x {2}) + {4} x {5} + {6} x {7} x {8} - {9} x {5}] / (0.85 x {10} x {0} x {3})\n", fcd, bf, hf, b, Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), Asc.ToString("f0"), psi.ToString("f2"));
+                                PresentCalculation.AppendFormat("\t\t0.85 x ψ x f_c x [b_f x h_f + b_w x (x - h_f)] + A_sc x f_y = A_st x f_sd + ε_f x E_f x A_f\n");
+                                PresentCalculation.AppendFormat("\t⇒\tc\t= [-0.85 x ψ x f_c x (b_f x h_f - b_w x h_f) + A_st x f_sd + ε_f x E_f x A_f - A_sc x f_y] / (0.85 x ψ x f_c x b_w)\n");
+                                PresentCalculation.AppendFormat("\t  \t \t= [-0.85 x {10} x {0} x ({1} x {2} - {3} x {2}) + {4} x {5} + {6} x {7} x {8} - {9} x {11}] / (0.85 x {10} x {0} x {3})\n", fcd, bf, hf, b, Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), Asc.ToString("f0"), psi.ToString("f2"), fyk.ToString("f0"));
                                 PresentCalculation.AppendFormat("\t  \t \t= {0} (mm)\n", c2.ToString("f0"));
                             }
                             PresentCalculation.AppendFormat("\tSteps were repeated several times with different values of c until equilibrium was achieved.\n");
@@ -297,9 +297,9 @@ namespace FRB_BeamBending.Solutions
                     }
                     else
                     {
-                        PresentCalculation.AppendFormat("\t  \t0.85 x ψ x f_c x [b_f x h_f + b_w x (x - h_f)] + A_sc x f_sd = A_st x f_sd + ε_f x E_f x A_f\n");
-                        PresentCalculation.AppendFormat("\t⇒\tc\t= [-0.85 x ψ x f_cd x (b_f x h_f - b_w x h_f) + A_st x f_sd + ε_f x E_f x A_f - A_sc x f_sd] / (0.85 x ψ x f_cd x b_w)\n");
-                        PresentCalculation.AppendFormat("\t  \t \t= [-0.85 x {10} x {0} x ({1} x {2} - {3} x {2}) + {4} x {5} + {6} x {7} x {8} - {9} x {5}] / (0.85 x {10} x {0} x {3})\n", fcd, bf, hf, b, Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), Asc.ToString("f0"), psi.ToString("f2"));
+                        PresentCalculation.AppendFormat("\t  \t0.85 x ψ x f_c x [b_f x h_f + b_w x (x - h_f)] + A_sc x f_y = A_st x f_sd + ε_f x E_f x A_f\n");
+                        PresentCalculation.AppendFormat("\t⇒\tc\t= [-0.85 x ψ x f_cd x (b_f x h_f - b_w x h_f) + A_st x f_sd + ε_f x E_f x A_f - A_sc x f_y] / (0.85 x ψ x f_cd x b_w)\n");
+                        PresentCalculation.AppendFormat("\t  \t \t= [-0.85 x {10} x {0} x ({1} x {2} - {3} x {2}) + {4} x {5} + {6} x {7} x {8} - {9} x {11}] / (0.85 x {10} x {0} x {3})\n", fcd, bf, hf, b, Ast.ToString("f0"), fsd.ToString("f0"), efe.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), Asc.ToString("f0"), psi.ToString("f2"), fyk.ToString("f0"));
                         PresentCalculation.AppendFormat("\t  \t \t= {0} (mm)\n", c.ToString("f0"));
                     }
                 }

@@ -75,8 +75,8 @@ namespace FRB_BeamBending.Solutions
                     PresentCalculation.AppendFormat("\t     \t    \t= 0.85 x {0} x {1} x {2}\n", psi.ToString("f2"), b, fcd.ToString("f0"));
                     PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", c1.ToString("f0"));
 
-                    PresentCalculation.AppendFormat("\t     \tC_4 \t= A_sc x f_sd - A_st x f_sd + (ε_c + ε_o) x E_f x A_f\n");
-                    PresentCalculation.AppendFormat("\t     \t    \t= {0} x {1} - {2} x {1} + ({3} + {4}) x {5} x {6}\n", Asc.ToString("f0"), fsd.ToString("f0"), Ast.ToString("f0"), ece.ToString("f4"), eo.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"));
+                    PresentCalculation.AppendFormat("\t     \tC_4 \t= A_sc x f_yk - A_st x f_sd + (ε_c + ε_o) x E_f x A_f\n");
+                    PresentCalculation.AppendFormat("\t     \t    \t= {0} x {7} - {2} x {1} + ({3} + {4}) x {5} x {6}\n", Asc.ToString("f0"), fsd.ToString("f0"), Ast.ToString("f0"), ece.ToString("f4"), eo.ToString("f4"), Efd.ToString("f0"), Af.ToString("f0"), fyk.ToString("f0"));
                     PresentCalculation.AppendFormat("\t     \t    \t= {0}\n", c4.ToString("f0"));
 
                     PresentCalculation.AppendFormat("\t     \tC_5 \t= - ε_cu x E_f x A_f x h\n");
